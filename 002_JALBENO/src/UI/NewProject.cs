@@ -1,0 +1,10 @@
+using System.Windows.Forms;
+
+
+namespace JALBENO.UI
+{
+    public partial class NewProject : Form
+    {
+
+    }
+}
