@@ -2,7 +2,7 @@ using System.Drawing;
 
 
 using JALBENO.Connector;
-using JALBENO.Operations.App;
+using static JALBENO.Operations.App;
 namespace JALBENO.Common
 {
     class ChooserColors

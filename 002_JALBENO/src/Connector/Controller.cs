@@ -588,7 +588,7 @@ namespace JALBENO.Connector
                         FullName = item.AbsPath + item.FileName,
                         Title = item.Title,
                         Reviewable = item.Reviewable,
-                        Type = isMain ? Document.Types.Main : Document.Types.Support,
+                        Type = isMain ? Document.Types.Primary : Document.Types.Support,
                         ReviewingType = item.DocType,
                         CRInstanceId = item.CRInstanceId,
                         CRResourceId = item.ResourceId,
@@ -683,7 +683,7 @@ namespace JALBENO.Connector
                         }
                         this.DataProvider.finishUploadXmlFile(prj, reqDraftUrl);
                         this.DataProvider.setProjectExternalId(prj, newdoc, isMain);
-                        if (newdoc.Type == Document.Types.Main)
+                        if (newdoc.Type == Document.Types.Primary)
                         {
                             bool uploadAttachment = !isUpdate;
                             if (!uploadAttachment)

@@ -813,7 +813,7 @@ namespace JALBENO.Connector
                 // When the server sends no role, it falls back to NotAvailable. Enum.Parse ignores
                 // case here and throws on a name the enum does not have.
                 prj.LookupExternalIdRole = (Project.IdRole)Enum.Parse(typeof(Project.IdRole), (extPrjInfo.externalIdRole == null ? "NotAvailable" : extPrjInfo.externalIdRole), true);
-                prj.MyRole = ((extPrjInfo.ownerSpecified && extPrjInfo.owner) ? Project.UserRole.Owner : Project.UserRole.Participant);
+                prj.MyRole = ((extPrjInfo.ownerSpecified && extPrjInfo.owner) ? Project.UserRole.Owner : Project.UserRole.Reviewer);
                 prj.TotalDocuments = (extPrjInfo.totalDocumentsSpecified ? extPrjInfo.totalDocuments : 0);
                 prj.CompletedReviews = (extPrjInfo.completedReviewsSpecified ? extPrjInfo.completedReviews : 0);
                 prj.TotalCycleDocuments = (extPrjInfo.totalImportedDocumentsSpecified ? extPrjInfo.totalImportedDocuments : 0); ;
@@ -1031,7 +1031,7 @@ namespace JALBENO.Connector
                             prj.Attachments.Add(doc);
                         // This runs whether or not the item was reviewable, so a main document can
                         // also appear in Attachments.
-                        if (doc.Type == Document.DocumentType.MainDoc)
+                        if (doc.Type == Document.Types.Primary)
                         {
                             Document crtDoc = prj.MainDocuments.Find(delegate(JALBENO.Connector.Document d)
                             {

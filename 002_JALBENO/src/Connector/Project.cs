@@ -47,6 +47,17 @@ namespace JALBENO.Connector
 			New = 4
 		}
 
+		/// <summary>
+		///   Indicates what is sent for review (the project's checkout mode)
+		/// </summary>
+		public enum SendForReviewMode
+		{
+			CompletePublication = 0,
+			AllAvailableTopics = 1,
+			CheckedOutTopics = 2,
+			AddingDocument = 3
+		}
+
 		public string Name { get; set; }
 		public string Url { get; set; }
 		public ProjectState State { get; set; }

@@ -509,7 +509,7 @@ namespace JALBENO.UI
                 Controller.handleProject(SelectedProject, CurrentDocument, false);
                 // Checkout mode is set after handleProject and before addDocumentToProject, so the
                 // add runs in adding-document mode.
-                SelectedProject.CheckoutMode = Project.ProjectCheckoutMode.AddingDocument;
+                SelectedProject.CheckoutMode = (int)Project.SendForReviewMode.AddingDocument;
                 // The dialog closes with OK only when the add succeeds; on failure it stays open
                 // so another project can be chosen.
                 if (Controller.addDocumentToProject(SelectedProject, CurrentDocument, UpdateNavigationalDocument, related, this))

@@ -641,7 +641,7 @@ namespace JALBENO.UI
         /// <param name="e">Event args</param>
         private void buttonHelp_Click(object sender, EventArgs e)
         {
-            Controller.showHelp(Help.Topic.Authoring);
+            Controller.showHelp(Connector.Help.Topic.Authoring);
         }
 
         /// <summary>

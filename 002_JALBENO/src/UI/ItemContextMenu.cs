@@ -61,9 +61,9 @@ namespace JALBENO.UI
             // Sorts the caller's list in place; each section below is sorted again anyway.
             prjList.Sort(compareProjects);
 
-            // Owned projects must be unified and carry the unified or associated id role to be
+            // Owned projects must be unified and carry the primary id role to be
             // listed; owned projects matching neither filter appear in no section.
-            var primary = prjList.FindAll(o => o.Unified && o.LookupExternalIdRole == Project.IdRole.Unified &&
+            var primary = prjList.FindAll(o => o.Unified && o.LookupExternalIdRole == Project.IdRole.Primary &&
                                                    o.MyRole == Project.UserRole.Owner);
 
             if (primary.Count > 0)

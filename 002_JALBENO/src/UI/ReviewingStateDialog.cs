@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Diagnostics;
 using JALBENO.Connector;
-using JALBENO.Connector.Help;
+using static JALBENO.Connector.Help;
 
 namespace JALBENO.UI
 {

@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using JALBENO.Connector;
-using JALBENO.Connector.Help;
+using static JALBENO.Connector.Help;
 
 namespace JALBENO.UI {
     public partial class UpdatePublicationDialog : Form {
