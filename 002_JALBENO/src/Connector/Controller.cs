@@ -285,7 +285,7 @@ namespace JALBENO.Connector
                 writer2.WriteValue("n");
                 writer2.WriteEndElement();
                 writer2.WriteStartElement("docType");
-                writer2.WriteValue(doc.Context.Type);
+                writer2.WriteValue(doc.ReviewingType);
                 writer2.WriteEndElement();
                 writer2.WriteStartElement("reviewable");
                 writer2.WriteValue(true);

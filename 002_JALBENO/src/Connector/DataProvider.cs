@@ -64,8 +64,7 @@ namespace JALBENO.Connector
         #region disponse
 
         /// <summary>
-        /// This clears the credentials and the service. Any call made after it will fail on the
-        /// null SoapService.
+        /// This clears the credentials; the service is kept for the next login.
         /// </summary>
         internal void dispose()
         {
@@ -73,7 +72,6 @@ namespace JALBENO.Connector
             Username = null;
             Password = null;
             AuthenticationId = null;
-            SoapService = null;
         }
 
         #endregion

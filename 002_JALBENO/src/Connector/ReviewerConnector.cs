@@ -210,10 +210,9 @@ namespace JALBENO.Connector
         {
             if (!Ready)
                 return false;
-            // Quiet mode skips the dialog and never sets fLoggedIn, so LoggedIn stays unchanged
-            // even when checkLogin succeeds.
+            // Quiet mode skips the dialog; fLoggedIn follows checkLogin's result.
             if (quiet)
-                return checkLogin(username, password, null);
+                return fLoggedIn = checkLogin(username, password, null);
 
             // This object is responsible for parents' log-in state.
             string defUser = string.Empty;

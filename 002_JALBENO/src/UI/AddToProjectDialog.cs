@@ -126,9 +126,9 @@ namespace JALBENO.UI
             this.ProjectCycle,
             this.ProjectState,
             this.ProjectOrigin,
-            this.Action,
             this.ProjectCanOpen,
-            this.ProjectObject});
+            this.ProjectObject,
+            this.Action});
             dataGridViewCellStyle6.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle6.BackColor = System.Drawing.SystemColors.Window;
             dataGridViewCellStyle6.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -490,17 +490,14 @@ namespace JALBENO.UI
             if (dataGridViewProjects.SelectedRows.Count > 0)
             {
                 DataGridViewRow row = dataGridViewProjects.SelectedRows[0];
-                // Cells[6] is the hidden "Action" column bound to "Related", not CanOpen; cells
-                // are looked up by grid column position, not by the DataTable column order.
+                // Cells[6] is the hidden CanOpen column; cells are looked up by grid column
+                // position, which follows the DataTable column order.
                 if ((bool)row.Cells[6].Value == false) return;
 
-                // Cells[7] is the hidden "Project" column; the index holds only while the designer
-                // column order stays Icon, Name, Type, Cycle, State, Origin, Action, CanOpen,
-                // ProjectObject.
+                // Cells[7] is the hidden "Project" column; the designer column order is Icon,
+                // Name, Type, Cycle, State, Origin, CanOpen, ProjectObject, Action.
                 SelectedProject = (Project)row.Cells[7].Value;
-                // Cells[8] is the hidden CanOpen column, so this cast and the "yes" comparison go
-                // by grid position; reordering columns in the designer silently changes which
-                // value is read.
+                // Cells[8] is the hidden "Action" column bound to "Related" ("yes" or "no").
                 string type = (string)row.Cells[8].Value;
                 bool related = type.Equals("yes", StringComparison.CurrentCultureIgnoreCase);
                 // The wait cursor is not restored here; on success the dialog closes, otherwise it

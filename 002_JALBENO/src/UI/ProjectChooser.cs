@@ -120,6 +120,7 @@ namespace JALBENO.UI
 			this.dataGridViewProjects.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle1;
 			this.dataGridViewProjects.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
 			this.dataGridViewProjects.Columns.AddRange(new DataGridViewColumn[] {
+				this.End,
 				this.ProjectIcon,
 				this.ProjectName,
 				this.ProjectType,
@@ -127,8 +128,7 @@ namespace JALBENO.UI
 				this.ProjectState,
 				this.ProjectOrigin,
 				this.ProjectCanOpen,
-				this.ProjectObject,
-				this.End});
+				this.ProjectObject});
 			dataGridViewCellStyle2.Alignment = DataGridViewContentAlignment.MiddleLeft;
 			dataGridViewCellStyle2.BackColor = SystemColors.Window;
 			dataGridViewCellStyle2.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
