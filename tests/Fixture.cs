@@ -1,5 +1,12 @@
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Windows.Forms;
 using JALBENO.Common;
 using JALBENO.Connector;
 using JALBENO.Operations;
@@ -12,15 +19,21 @@ namespace JALBENO.Tests
     /// <summary>
     /// Sets up what ReviewerConnector.configure sets up, less the WPF caches that Mono lacks:
     /// the embedded configuration (with a custom settings file), the module folder, the server
-    /// and its DataProvider.
+    /// settings pointing at the replacement review server (started on a free port) and the
+    /// DataProvider.
     /// </summary>
     public static class Fixture
     {
         /// <summary>The library's build output: JALBENO.dll and lib/unpack.exe.</summary>
-        public static readonly string Module = AppDomain.CurrentDomain.BaseDirectory
-            .Replace("/tests/bin/", "/002_JALBENO/bin/").TrimEnd('/');
+        public static readonly string Module = Built("002_JALBENO");
+
+        private static readonly int Port = StartServer();
 
         public static readonly ReviewerConnector Connector = Configure();
+
+        internal static Controller Controller { get { return Connector.Controller; } }
+
+        internal static DataProvider DataProvider { get { return Connector.DataProvider; } }
 
         public static string NewFolder()
         {
@@ -42,11 +55,89 @@ namespace JALBENO.Tests
             return config;
         }
 
+        /// <summary>Logs in quietly as the given seed user (alice, the author, by default).</summary>
+        public static void LogIn(string user = "alice")
+        {
+            Assert.True(Connector.logIn(user, user + "123", true));
+        }
+
+        /// <summary>
+        /// Runs a job that may open modal dialogs. A timer on the UI thread hands each open dialog
+        /// to answer; message boxes are closed, and their texts are returned.
+        /// </summary>
+        public static List<string> Answering(Action job, Action<Form> answer = null)
+        {
+            var messages = new List<string>();
+            var timer = new Timer { Interval = 300 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList())
+                {
+                    FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    if (text != null)
+                    {
+                        messages.Add((string)text.GetValue(form));
+                        form.Close();
+                    }
+                    else if (answer != null)
+                    {
+                        answer(form);
+                    }
+                }
+            };
+            timer.Start();
+            try
+            {
+                job();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+            return messages;
+        }
+
+        /// <summary>Reads a dialog's field, such as one of its controls.</summary>
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+        }
+
+        public static void Click(Form form, string button)
+        {
+            Field<Button>(form, button).PerformClick();
+        }
+
+        private static string Built(string project)
+        {
+            return AppDomain.CurrentDomain.BaseDirectory.Replace("/tests/bin/", "/" + project + "/bin/").TrimEnd('/');
+        }
+
+        private static int StartServer()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            var info = new ProcessStartInfo("mono", "\"" + Built("stubs/ReviewServer") + "/ReviewServer.exe\" " + port)
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            };
+            Process server = Process.Start(info);
+            server.StandardOutput.ReadLine();
+            AppDomain.CurrentDomain.ProcessExit += (s, e) => server.Kill();
+            return port;
+        }
+
         private static ReviewerConnector Configure()
         {
             ReviewerConnector connector = new ReviewerConnector();
+            // The host's window owns the dialogs; on Mono a message box needs a real one.
+            connector.setOwnerWindowHandle(new Form().Handle.ToInt64());
             App.Instance.Configuration = LoadConfiguration();
             App.Instance.SpecialFolders.Module = Module;
+            App.Settings.ReviewerServer.Port.value = Port.ToString();
             connector.CurrentServer = new Server();
             connector.CurrentServer.loadFromSettings();
             connector.DataProvider = new DataProvider(connector.CurrentServer.SoapUrl);
