@@ -62,6 +62,32 @@ namespace JALBENO.Tests
         }
 
         /// <summary>
+        /// Writes a local XML document with an id, a title and one referenced image, and answers
+        /// the host's document context for it.
+        /// </summary>
+        public static Host.HostDocument NewDocument(string title = "Sample")
+        {
+            string folder = NewFolder();
+            Directory.CreateDirectory(System.IO.Path.Combine(folder, "images"));
+            File.WriteAllBytes(System.IO.Path.Combine(folder, "images", "pic.png"), new byte[] { 137, 80, 78, 71 });
+            string file = System.IO.Path.Combine(folder, "doc.xml");
+            File.WriteAllText(file, "<doc id=\"D" + Guid.NewGuid().ToString("N") + "\"><title>" + title +
+                "</title><p><img src=\"images/pic.png\"/></p></doc>");
+            return new Host.HostDocument(file, "topic");
+        }
+
+        /// <summary>A new project for the document, as addDocumentToNewProject builds it.</summary>
+        internal static Project NewProject(Host.HostDocument context)
+        {
+            Document doc = new Document(new DocumentContext(context));
+            Project project = new Project { Name = doc.Title, DueDate = DateTime.Now, CycleNumber = 1, ReviewingType = doc.ReviewingType };
+            project.Assignments.Add(new Assignment { Entity = Connector.CurrentUser, Role = Assignment.AssignemtRole.Administrator, Locked = true });
+            project.Documents.Add(doc);
+            project.MainDocuments.Add(doc);
+            return project;
+        }
+
+        /// <summary>
         /// Runs a job that may open modal dialogs. A timer on the UI thread hands each open dialog
         /// to answer; message boxes are closed, and their texts are returned.
         /// </summary>
@@ -141,6 +167,7 @@ namespace JALBENO.Tests
             connector.CurrentServer = new Server();
             connector.CurrentServer.loadFromSettings();
             connector.DataProvider = new DataProvider(connector.CurrentServer.SoapUrl);
+            connector.setCallbackObject(new Host.HostCallbacks());
             return connector;
         }
     }
