@@ -88,6 +88,50 @@ namespace JALBENO.Tests
         }
 
         /// <summary>
+        /// A project created (not released) from the document with the given reviewers, and loaded
+        /// again as the project dialogs get it.
+        /// </summary>
+        internal static Project CreatedProject(Host.HostDocument context, params User[] reviewers)
+        {
+            LogIn();
+            Project prj = NewProject(context);
+            prj.Assignments.AddRange(reviewers.Select(u => new Assignment { Entity = u, Role = Assignment.AssignemtRole.Reviewer }));
+            Project loaded = new Project();
+            var messages = Answering(() =>
+            {
+                Assert.True(Controller.createProject(prj, false, new Form()));
+                loaded.Url = prj.Url;
+                Assert.True(Controller.handleProject(loaded, null, false));
+            });
+            Assert.Empty(messages);
+            return loaded;
+        }
+
+        /// <summary>What the server holds for the project: info, assignments, documents and attachments.</summary>
+        internal static Project ReadProject(string url)
+        {
+            Project prj = new Project { Url = url };
+            DataProvider.updateProjectInfo(prj);
+            DataProvider.updateAssignments(prj);
+            DataProvider.updateProjectFiles(prj);
+            return prj;
+        }
+
+        /// <summary>The assignments as sorted "id Role Type" texts.</summary>
+        public static IEnumerable<string> Assignments(Project prj)
+        {
+            return prj.Assignments.Select(a => a.Entity.Id + " " + a.Role + " " + a.Type).OrderBy(s => s);
+        }
+
+        /// <summary>Selects the user or group with the given id, alone, in a dialog's list box.</summary>
+        public static void Pick(Form form, string list, string id)
+        {
+            ListBox box = Field<ListBox>(form, list);
+            box.ClearSelected();
+            box.SelectedItem = box.Items.Cast<Entity>().First(e => e.Id == id);
+        }
+
+        /// <summary>
         /// Runs a job that may open modal dialogs. A timer on the UI thread hands each open dialog
         /// to answer; message boxes are closed, and their texts are returned.
         /// </summary>

@@ -68,9 +68,18 @@ namespace JALBENO.Tests
         [Fact]
         public void ManagementAnswersVersionAndIsNotReadyBeforeConfigure()
         {
-            var management = new RevProjManagement();
-            Assert.StartsWith("JALBENO,", management.getVersion());
-            Assert.False(management.isReady());
+            var folders = App.Instance.SpecialFolders;
+            try
+            {
+                var management = new RevProjManagement();
+                Assert.StartsWith("JALBENO,", management.getVersion());
+                Assert.False(management.isReady());
+            }
+            finally
+            {
+                // A new connector starts new special folders, without the fixture's module folder.
+                App.Instance.SpecialFolders = folders;
+            }
         }
     }
 }
