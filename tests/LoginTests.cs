@@ -68,9 +68,18 @@ namespace JALBENO.Tests
         [Fact]
         public void ManagementAnswersVersionAndIsNotReadyBeforeConfigure()
         {
-            var management = new RevProjManagement();
-            Assert.StartsWith("JALBENO,", management.getVersion());
-            Assert.False(management.isReady());
+            // A new connector replaces the process-wide folders, which the fixture has set up.
+            var folders = App.Instance.SpecialFolders;
+            try
+            {
+                var management = new RevProjManagement();
+                Assert.StartsWith("JALBENO,", management.getVersion());
+                Assert.False(management.isReady());
+            }
+            finally
+            {
+                App.Instance.SpecialFolders = folders;
+            }
         }
     }
 }

@@ -914,7 +914,7 @@ namespace JALBENO.Connector
 
         private string ensureInsideFolder(string baseFolder, string fullName)
         {
-            string basePath = System.IO.Path.GetFullPath(baseFolder).TrimEnd('\\') + @"\";
+            string basePath = System.IO.Path.GetFullPath(baseFolder).TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar;
             string targetPath = System.IO.Path.GetFullPath(fullName);
             if (!targetPath.StartsWith(basePath, StringComparison.OrdinalIgnoreCase))
             {
