@@ -196,7 +196,8 @@ namespace JALBENO.Tests
             };
             Process server = Process.Start(info);
             server.StandardOutput.ReadLine();
-            AppDomain.CurrentDomain.ProcessExit += (s, e) => server.Kill();
+            // xunit runs the tests in an AppDomain of their own, which is unloaded at the end.
+            AppDomain.CurrentDomain.DomainUnload += (s, e) => server.Kill();
             return port;
         }
 

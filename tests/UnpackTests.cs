@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
 using JALBENO.Common;
+using JALBENO.Operations;
 using Xunit;
 
 namespace JALBENO.Tests
@@ -21,7 +22,7 @@ namespace JALBENO.Tests
             string zip = Path.Combine(Fixture.NewFolder(), "package.zip");
             ZipFile.CreateFromDirectory(src, zip);
 
-            Tools.Unpack(Lib, zip, dst);
+            Tools.Unpack(App.Folders.ModuleLib, zip, dst);
 
             Assert.Equal("<a/>", File.ReadAllText(Path.Combine(dst, "a.xml")));
             Assert.Equal("b", File.ReadAllText(Path.Combine(dst, "sub", "b.txt")));
