@@ -76,9 +76,10 @@ namespace JALBENO.Tests
             return new Host.HostDocument(file, "topic");
         }
 
-        /// <summary>A new project for the document, as addDocumentToNewProject builds it.</summary>
+        /// <summary>A new project for the document, as addDocumentToNewProject builds it after logging in.</summary>
         internal static Project NewProject(Host.HostDocument context)
         {
+            LogIn();
             Document doc = new Document(new DocumentContext(context));
             Project project = new Project { Name = doc.Title, DueDate = DateTime.Now, CycleNumber = 1, ReviewingType = doc.ReviewingType };
             project.Assignments.Add(new Assignment { Entity = Connector.CurrentUser, Role = Assignment.AssignemtRole.Administrator, Locked = true });
@@ -88,23 +89,27 @@ namespace JALBENO.Tests
         }
 
         /// <summary>
-        /// A project created (not released) from the document with the given reviewers, and loaded
-        /// again as the project dialogs get it.
+        /// Creates the project on the server, as NewProject's OK does, and answers it loaded again
+        /// as the project dialogs get it.
         /// </summary>
-        internal static Project CreatedProject(Host.HostDocument context, params User[] reviewers)
+        internal static Project CreatedProject(Project prj, bool release = false, Action<Form> answer = null)
         {
-            LogIn();
-            Project prj = NewProject(context);
-            prj.Assignments.AddRange(reviewers.Select(u => new Assignment { Entity = u, Role = Assignment.AssignemtRole.Reviewer }));
-            Project loaded = new Project();
+            Project loaded = null;
             var messages = Answering(() =>
             {
-                Assert.True(Controller.createProject(prj, false, new Form()));
-                loaded.Url = prj.Url;
-                Assert.True(Controller.handleProject(loaded, null, false));
-            });
+                Assert.True(Controller.createProject(prj, release, new Form()));
+                loaded = LoadedProject(prj.Url);
+            }, answer);
             Assert.Empty(messages);
             return loaded;
+        }
+
+        /// <summary>The project loaded as handleProject loads it before a project dialog opens.</summary>
+        internal static Project LoadedProject(string url)
+        {
+            Project prj = new Project { Url = url };
+            Assert.True(Controller.handleProject(prj, null, false));
+            return prj;
         }
 
         /// <summary>What the server holds for the project: info, assignments, documents and attachments.</summary>

@@ -21,7 +21,6 @@ namespace JALBENO.Tests
         [InlineData(false, Project.ProjectState.Preparing)]
         public void NewProjectIsCreatedOnTheServer(bool release, Project.ProjectState state)
         {
-            Fixture.LogIn();
             Host.HostDocument context = Fixture.NewDocument("First");
             Project prj = Fixture.NewProject(context);
             prj.Name = "New project";
@@ -68,7 +67,7 @@ namespace JALBENO.Tests
         [Fact]
         public void DocumentIsAddedToAProject()
         {
-            Project prj = Fixture.CreatedProject(Fixture.NewDocument("First"));
+            Project prj = Fixture.CreatedProject(Fixture.NewProject(Fixture.NewDocument("First")));
             prj.CheckoutMode = (int)Project.SendForReviewMode.AddingDocument;
             Document second = new Document(new DocumentContext(Fixture.NewDocument("Second")));
             var messages = Fixture.Answering(() => Assert.True(Fixture.Controller.addDocumentToProject(prj, second, false, false, new Form())));
@@ -81,7 +80,9 @@ namespace JALBENO.Tests
         [Fact]
         public void InfoAndAssignmentsAreUpdated()
         {
-            Project prj = Fixture.CreatedProject(Fixture.NewDocument("First"), new User("bob"), new User("carol"));
+            Project prj = Fixture.NewProject(Fixture.NewDocument("First"));
+            prj.Assignments.AddRange(new[] { "bob", "carol" }.Select(id => new Assignment { Entity = new User(id), Role = Assignment.AssignemtRole.Reviewer }));
+            prj = Fixture.CreatedProject(prj);
             prj.Name = "Renamed";
             prj.Instructions = "New instructions";
             prj.DueDate = Due;
@@ -101,7 +102,6 @@ namespace JALBENO.Tests
         [Fact]
         public void ReviewersAreChanged()
         {
-            Fixture.LogIn();
             Project prj = Fixture.NewProject(Fixture.NewDocument());
             var messages = Fixture.Answering(() => Assert.True(Fixture.Controller.changeReviewingAssignments(prj, new Form())), form =>
             {
@@ -118,7 +118,6 @@ namespace JALBENO.Tests
         [Fact]
         public void AuthorIsAddedOnOkOnly()
         {
-            Fixture.LogIn();
             Project prj = Fixture.NewProject(Fixture.NewDocument());
             var messages = Fixture.Answering(() => Assert.False(Fixture.Controller.changeAuthoringAssignments(prj, new Form())), form =>
             {
@@ -143,7 +142,7 @@ namespace JALBENO.Tests
         public void PublicationIsUpdated()
         {
             Host.HostDocument context = Fixture.NewDocument("First");
-            Project prj = Fixture.CreatedProject(context);
+            Project prj = Fixture.CreatedProject(Fixture.NewProject(context));
             string file = context.getFullName();
             string changed = File.ReadAllText(file).Replace("<p>", "<p>Changed ");
             File.WriteAllText(file, changed);
@@ -164,7 +163,7 @@ namespace JALBENO.Tests
         [Fact]
         public void ReturnToAuthoringDeletesTheCycleFiles()
         {
-            Project prj = Fixture.CreatedProject(Fixture.NewDocument("First"));
+            Project prj = Fixture.CreatedProject(Fixture.NewProject(Fixture.NewDocument("First")));
             var messages = Fixture.Answering(() => Assert.True(Fixture.Controller.returnToAuthoring(prj, new Form())));
             Assert.Empty(messages);
 

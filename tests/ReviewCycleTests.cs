@@ -48,7 +48,6 @@ namespace JALBENO.Tests
             Fixture.Connector.setCallbackObject(host);
             // A local restore asks for this folder (FolderBrowserDialog) while none is set.
             App.Settings.Project.DefaultErrorFolder.value = Fixture.NewFolder();
-            Fixture.LogIn();
         }
 
         public void Dispose()
@@ -64,7 +63,7 @@ namespace JALBENO.Tests
 
             Assert.Empty(Fixture.Answering(() => Assert.True(Fixture.Controller.endReview(prj, null, false, new Form())), Answer));
 
-            Project read = Read(prj.Url);
+            Project read = Fixture.LoadedProject(prj.Url);
             Assert.Equal(2, read.CycleNumber);
             Assert.Equal(Project.ProjectState.Authoring, read.State);
             AssertRestored(doc);
@@ -77,7 +76,7 @@ namespace JALBENO.Tests
 
             Assert.Empty(Fixture.Answering(() => Assert.True(Fixture.Controller.advanceProject(prj, null, true, new Form())), Answer));
 
-            Project read = Read(prj.Url);
+            Project read = Fixture.LoadedProject(prj.Url);
             Assert.Equal(2, read.CycleNumber);
             Assert.Equal(Project.ProjectState.Reviewing, read.State);
             Assert.Single(read.Documents);
@@ -121,12 +120,10 @@ namespace JALBENO.Tests
             Assert.Equal(id, (string)host.Restored.Root.Elements("item").Single().Element("docId"));
         }
 
-        /// <summary>A project made for the document and released for review, read back as handleProject does before a state dialog.</summary>
+        /// <summary>A project made for the document and released for review, as a state dialog gets it.</summary>
         private Project Created(Host.HostDocument doc)
         {
-            Project prj = Fixture.NewProject(doc);
-            Assert.Empty(Fixture.Answering(() => Assert.True(Fixture.Controller.createProject(prj, true, new Form())), Answer));
-            return Read(prj.Url);
+            return Fixture.CreatedProject(Fixture.NewProject(doc), true, Answer);
         }
 
         /// <summary>A project whose first review has ended.</summary>
@@ -134,14 +131,7 @@ namespace JALBENO.Tests
         {
             Project prj = Created(doc);
             Assert.Empty(Fixture.Answering(() => Assert.True(Fixture.Controller.endReview(prj, null, false, new Form())), Answer));
-            return Read(prj.Url);
-        }
-
-        private static Project Read(string url)
-        {
-            Project prj = new Project { Url = url };
-            Assert.True(Fixture.Controller.handleProject(prj, null, false));
-            return prj;
+            return Fixture.LoadedProject(prj.Url);
         }
 
         private void Answer(Form form)

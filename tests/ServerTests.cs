@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Windows.Forms;
 using JALBENO.Connector;
 using Xunit;
 
@@ -9,20 +8,19 @@ namespace JALBENO.Tests
     /// <summary>Status, project lists and user details, as the host and the dialogs ask for them.</summary>
     public class ServerTests
     {
-        private static Project CreateProject(bool release, Action<Project> change = null)
+        private static Project CreateProject(Action<Project> change = null)
         {
-            Fixture.LogIn();
             Project prj = Fixture.NewProject(Fixture.NewDocument("Listed"));
             if (change != null)
                 change(prj);
-            Assert.Empty(Fixture.Answering(() => Assert.True(Fixture.Controller.createProject(prj, release, new Form()))));
+            Fixture.CreatedProject(prj);
             return prj;
         }
 
         [Fact]
         public void DocumentStatusMapsServerCodesAndIsCached()
         {
-            Project prj = CreateProject(false);
+            Project prj = CreateProject();
             string id = prj.MainDocuments[0].Id;
             Func<int> status = () =>
             {
@@ -45,7 +43,7 @@ namespace JALBENO.Tests
         public void MyAndRelatedProjectsCarryTheServerInfo()
         {
             DateTime due = DateTime.Today.AddDays(7).AddHours(15);
-            Project prj = CreateProject(false, p =>
+            Project prj = CreateProject(p =>
             {
                 p.Instructions = "Check it";
                 p.DueDate = due;
@@ -72,7 +70,7 @@ namespace JALBENO.Tests
         [Fact]
         public void UserAndGroupDetails()
         {
-            Project prj = CreateProject(false, p => p.Assignments.Add(new Assignment
+            Project prj = CreateProject(p => p.Assignments.Add(new Assignment
             {
                 Entity = new Group("editors"),
                 Role = Assignment.AssignemtRole.Reviewer
