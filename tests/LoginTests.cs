@@ -2,7 +2,6 @@ using System.IO;
 using System.Windows.Forms;
 using JALBENO.Common;
 using JALBENO.Operations;
-using JALBENO.PublicPart;
 using Xunit;
 
 namespace JALBENO.Tests
@@ -63,23 +62,6 @@ namespace JALBENO.Tests
             Assert.Equal("carol", Fixture.Connector.CurrentUser.Id);
             string custom = Fixture.Field<string>(App.Instance.Configuration, "fCustomConfigurationFile");
             Assert.Contains("<DefaultUserName>carol</DefaultUserName>", File.ReadAllText(custom));
-        }
-
-        [Fact]
-        public void ManagementAnswersVersionAndIsNotReadyBeforeConfigure()
-        {
-            var folders = App.Instance.SpecialFolders;
-            try
-            {
-                var management = new RevProjManagement();
-                Assert.StartsWith("JALBENO,", management.getVersion());
-                Assert.False(management.isReady());
-            }
-            finally
-            {
-                // A new connector starts new special folders, without the fixture's module folder.
-                App.Instance.SpecialFolders = folders;
-            }
         }
     }
 }

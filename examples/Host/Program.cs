@@ -24,7 +24,8 @@ namespace Host
 
             string verb = args[1];
             Func<int, string> arg = i => args.Length > i + 2 ? args[i + 2] : null;
-            Func<int, HostDocument> doc = i => new HostDocument(arg(i), arg(i + 1) ?? "topic");
+            // FILE comes first; the argument at typeAt, after the verb's others, is TYPE.
+            Func<int, HostDocument> doc = typeAt => new HostDocument(arg(0), arg(typeAt) ?? "topic");
             switch (verb)
             {
                 case "version": Print(verb, management.getVersion()); break;
@@ -32,12 +33,12 @@ namespace Host
                 case "login": Print(verb, management.logIn(true)); break;
                 case "login-quiet": Print(verb, management.logInQuiet(arg(0), arg(1))); break;
                 case "logout": Print(verb, management.logOut()); break;
-                case "status": Print(verb, management.queryDocumentStatus(doc(0).getDocId(), doc(0).getReviewingType(), false)); break;
-                case "new-project": Print(verb, management.addDocumentToNewProject(doc(0))); break;
-                case "add-to-project": Print(verb, management.addDocumentToExistingProject(doc(0))); break;
+                case "status": Print(verb, management.queryDocumentStatus(doc(1).getDocId(), doc(1).getReviewingType(), false)); break;
+                case "new-project": Print(verb, management.addDocumentToNewProject(doc(1))); break;
+                case "add-to-project": Print(verb, management.addDocumentToExistingProject(doc(1))); break;
                 case "my-projects": Print(verb, management.showProjectsForLoggedInUser()); break;
-                case "related": Print(verb, management.showProjectsForDocumentDialog(doc(0))); break;
-                case "menu": Print(verb, management.showProjectsForDocumentMenu(doc(0), int.Parse(arg(1)), int.Parse(arg(2)))); break;
+                case "related": Print(verb, management.showProjectsForDocumentDialog(doc(1))); break;
+                case "menu": Print(verb, management.showProjectsForDocumentMenu(doc(3), int.Parse(arg(1)), int.Parse(arg(2)))); break;
                 case "options": Print(verb, management.showOptions()); break;
                 case "artifacts": Print(verb, management.getArtifactsBasePath(arg(0), arg(1))); break;
                 case "setting": Print(verb, management.getSetting(arg(0))); break;

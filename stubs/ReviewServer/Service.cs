@@ -49,7 +49,6 @@ namespace ReviewServer
                 case "getLoggedInProjectURL": return GetLoggedInProjectUrl(call, requestUrl);
                 case "releaseProject": return ReleaseProject(call);
                 case "proceedNextCycle": return ProceedNextCycle(call);
-                case "resumeProject": return ResumeProject(call);
                 case "endProject": return EndProject(call);
                 case "getAssignments": return GetAssignments(call);
                 case "addAssignment": return AddAssignment(call);
@@ -88,21 +87,15 @@ namespace ReviewServer
         }
 
         /// <summary>
-        /// status "active" or "inactive" selects by state, anything else gives all; a filter
-        /// keeps the users whose name, full name or e-mail holds it.
+        /// status "active" selects the active users, anything else gives all.
         /// </summary>
         private List<XElement> GetUsers(XElement call)
         {
             Authenticate(call);
-            string filter = Arg(call, "filter");
             string status = Arg(call, "status");
             IEnumerable<User> users = store.Users;
             if (status == "active")
                 users = users.Where(u => u.Active);
-            else if (status == "inactive")
-                users = users.Where(u => !u.Active);
-            if (!string.IsNullOrEmpty(filter))
-                users = users.Where(u => (u.Name + " " + u.FirstName + " " + u.LastName + " " + u.Email).IndexOf(filter, StringComparison.OrdinalIgnoreCase) >= 0);
             return users.Select(u => Record(
                 Field("description", u.Description),
                 Field("email", u.Email),
@@ -248,27 +241,6 @@ namespace ReviewServer
                 return Flag(false);
             project.Latest.State = ProjectState.Ended;
             project.Cycles.Add(new Cycle { Number = project.Latest.Number + 1, State = ProjectState.Authoring });
-            return Flag(true);
-        }
-
-        /// <summary>
-        /// Goes back to Reviewing: an ended project reopens its last cycle, and a cycle that was
-        /// just started and is still empty is dropped so that the one before is reviewed again.
-        /// </summary>
-        private List<XElement> ResumeProject(XElement call)
-        {
-            string user = Authenticate(call);
-            Project project = OpenProject(call, user, true);
-            Cycle latest = project.Latest;
-            if (latest.State == ProjectState.Authoring && latest.Number > 1 && latest.Documents.Count == 0 && latest.Attachments.Count == 0)
-            {
-                project.Cycles.Remove(latest);
-                project.Latest.State = ProjectState.Reviewing;
-                return Flag(true);
-            }
-            if (latest.State != ProjectState.Ended)
-                return Flag(false);
-            latest.State = ProjectState.Reviewing;
             return Flag(true);
         }
 
@@ -602,7 +574,6 @@ namespace ReviewServer
             Attachment attachment = store.CreateAttachment(project, cycle, Required(call, "name"));
             attachment.Content = content;
             attachment.Description = Arg(call, "description");
-            attachment.Role = Arg(call, "role");
             return Value(attachment.Location);
         }
 
@@ -649,8 +620,7 @@ namespace ReviewServer
 
         /// <summary>
         /// Answers a browser's GET: "?projectId=" gives a small page about the project (the
-        /// management URL), "?docId=" the XML of the document's latest version (the view URL).
-        /// Null when there is no such project or document.
+        /// management URL). Null when there is no such project.
         /// </summary>
         public string Page(Uri url, out string contentType)
         {
@@ -672,16 +642,6 @@ namespace ReviewServer
                         new XElement("p", "Owner: " + project.Owner + ", cycle " + project.Latest.Number + ", " + project.Latest.State),
                         new XElement("ul", project.Latest.Documents.Select(d => new XElement("li", d.Title + " (" + d.FileName + ")")))));
                 return html.ToString();
-            }
-            if (args.TryGetValue("docId", out id))
-            {
-                Document doc = store.Projects.SelectMany(p => p.Documents).FirstOrDefault(d => d.Id == id);
-                Draft draft = doc == null ? null : doc.Drafts.LastOrDefault(d => d.Processed);
-                if (draft == null)
-                    return null;
-                contentType = "text/xml; charset=utf-8";
-                using (StreamReader reader = new StreamReader(new MemoryStream(draft.Content)))
-                    return reader.ReadToEnd();
             }
             return null;
         }

@@ -100,7 +100,6 @@ namespace ReviewServer
         public string Location;
         public string FileName;
         public string Description;
-        public string Role;
         public byte[] Content;
     }
 

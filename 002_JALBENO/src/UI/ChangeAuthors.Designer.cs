@@ -50,7 +50,6 @@ namespace JALBENO.UI
          this.listBoxAvailable.Size = new System.Drawing.Size(180, 238);
          this.listBoxAvailable.Sorted = true;
          this.listBoxAvailable.TabIndex = 0;
-         this.listBoxAvailable.MouseDown += new System.Windows.Forms.MouseEventHandler(this.listBox_MouseDown);
          // 
          // listBoxAuthors
          // 
@@ -61,7 +60,6 @@ namespace JALBENO.UI
          this.listBoxAuthors.Size = new System.Drawing.Size(180, 238);
          this.listBoxAuthors.Sorted = true;
          this.listBoxAuthors.TabIndex = 3;
-         this.listBoxAuthors.MouseDown += new System.Windows.Forms.MouseEventHandler(this.listBox_MouseDown);
          // 
          // buttonAdd
          // 

@@ -33,22 +33,6 @@ namespace JALBENO.UI
          this.listBoxAvailable.Items.AddRange(userList.ToArray());
          this.listBoxAuthors.Items.Clear();
          this.listBoxAuthors.Items.AddRange(authorList.ToArray());
-
-         // [BEGIN] Construct the context menu for the available and assigned listboxes
-         // The context menu reuses the button handlers, so it acts on the current selection. The
-         // right-click handlers reduce that selection to the item under the cursor first.
-         ContextMenuStrip cms = new ContextMenuStrip();
-         cms.Items.Add("Assign as author", null, new System.EventHandler(buttonAdd_Click));
-         cms.Items.Add(new ToolStripSeparator());
-         cms.Items.Add("Details...", null, new System.EventHandler(cmsAvailableDetails_Click));
-         this.listBoxAvailable.ContextMenuStrip = cms;
-
-         cms = new ContextMenuStrip();
-         cms.Items.Add("Remove author assignment", null, new System.EventHandler(buttonRemove_Click));
-         cms.Items.Add(new ToolStripSeparator());
-         cms.Items.Add("Details...", null, new System.EventHandler(cmsAssignmentDetails_Click));
-         this.listBoxAuthors.ContextMenuStrip = cms;
-         // [END] Construct the context menu for the available and assigned listboxes
       }
 
       private void buttonAdd_Click(object sender, EventArgs e)
@@ -104,42 +88,6 @@ namespace JALBENO.UI
 
          // Setting DialogResult closes the modal dialog.
          this.DialogResult = DialogResult.OK;
-      }
-
-      private void listBox_MouseDown(object sender, MouseEventArgs e)
-      {
-         // A right click selects only the item under the cursor, so the context menu commands act
-         // on that item alone and not on an earlier multi-selection.
-         if (e.Button == MouseButtons.Right)
-         {
-            ListBox lb = sender as ListBox;
-            int idx = lb.IndexFromPoint(e.X, e.Y);
-            if (idx != -1)
-            {
-               lb.ClearSelected();
-               lb.SelectedIndex = idx;
-            }
-         }
-      }
-
-      private void cmsAvailableDetails_Click(object sender, EventArgs e)
-      {
-         User user = this.listBoxAvailable.SelectedItem as User;
-         if (user != null)
-         {
-            AvailableUserDetailsDialog dlg = new AvailableUserDetailsDialog(user, Controller);
-            dlg.ShowDialog(this);
-         }
-      }
-
-      private void cmsAssignmentDetails_Click(object sender, EventArgs e)
-      {
-         Assignment assignment = this.listBoxAuthors.SelectedItem as Assignment;
-         if (assignment != null && assignment.Entity is User)
-         {
-            UserAssignmentDetailsDialog dlg = new UserAssignmentDetailsDialog(assignment, Controller);
-            dlg.ShowDialog(this);
-         }
       }
 
       private void buttonHelp_Click(object sender, EventArgs e)
