@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using JALBENO.Common;
 using JALBENO.Connector;
 using JALBENO.Operations;
+using JALBENO.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -76,32 +77,33 @@ namespace JALBENO.Tests
             return new Host.HostDocument(file, "topic");
         }
 
-        /// <summary>A new project for the document, as addDocumentToNewProject builds it after logging in.</summary>
-        internal static Project NewProject(Host.HostDocument context)
+        /// <summary>
+        /// Creates a project for the document as the host asks for one, through
+        /// addDocumentToNewProject: in NewProject, change is applied, release for review set, and OK
+        /// clicked. Other dialogs go to answer. Answers the project loaded again as the project
+        /// dialogs get it.
+        /// </summary>
+        internal static Project CreatedProject(Host.HostDocument context, bool release = false, Action<Form> answer = null, Action<Form> change = null)
         {
             LogIn();
-            Document doc = new Document(new DocumentContext(context));
-            Project project = new Project { Name = doc.Title, DueDate = DateTime.Now, CycleNumber = 1, ReviewingType = doc.ReviewingType };
-            project.Assignments.Add(new Assignment { Entity = Connector.CurrentUser, Role = Assignment.AssignemtRole.Administrator, Locked = true });
-            project.Documents.Add(doc);
-            project.MainDocuments.Add(doc);
-            return project;
-        }
-
-        /// <summary>
-        /// Creates the project on the server, as NewProject's OK does, and answers it loaded again
-        /// as the project dialogs get it.
-        /// </summary>
-        internal static Project CreatedProject(Project prj, bool release = false, Action<Form> answer = null)
-        {
-            Project loaded = null;
-            var messages = Answering(() =>
+            Project prj = null;
+            var messages = Answering(() => Assert.True(Connector.addDocumentToNewProject(context)), form =>
             {
-                Assert.True(Controller.createProject(prj, release, new Form()));
-                loaded = LoadedProject(prj.Url);
-            }, answer);
-            Assert.Empty(messages);
-            return loaded;
+                if (form is NewProject)
+                {
+                    prj = ((NewProject)form).Project;
+                    change?.Invoke(form);
+                    Field<CheckBox>(form, "checkBoxReleaseForReview").Checked = release;
+                    Click(form, "buttonOK");
+                }
+                else
+                {
+                    answer?.Invoke(form);
+                }
+            });
+            // A local project asks first whether to go on.
+            Assert.All(messages, m => Assert.StartsWith("Creating the project may take several minutes.", m));
+            return LoadedProject(prj.Url);
         }
 
         /// <summary>The project loaded as handleProject loads it before a project dialog opens.</summary>
@@ -138,25 +140,48 @@ namespace JALBENO.Tests
 
         /// <summary>
         /// Runs a job that may open modal dialogs. A timer on the UI thread hands each open dialog
-        /// to answer; message boxes are closed, and their texts are returned.
+        /// once to answer, which runs after the tick, so that the dialogs it opens are answered
+        /// too. Message boxes that ask are answered Yes, the others closed; their texts are
+        /// returned.
         /// </summary>
         public static List<string> Answering(Action job, Action<Form> answer = null)
         {
             var messages = new List<string>();
+            var seen = new HashSet<Form>();
+            Exception failure = null;
             var timer = new Timer { Interval = 300 };
             timer.Tick += (s, e) =>
             {
-                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList())
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal && seen.Add(f)).ToList())
                 {
                     FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     if (text != null)
                     {
                         messages.Add((string)text.GetValue(form));
-                        form.Close();
+                        Button yes = form.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", string.Empty) == "Yes");
+                        if (yes != null)
+                        {
+                            yes.PerformClick();
+                        }
+                        else
+                        {
+                            form.Close();
+                        }
                     }
                     else if (answer != null)
                     {
-                        answer(form);
+                        form.BeginInvoke((Action)(() =>
+                        {
+                            try
+                            {
+                                answer(form);
+                            }
+                            catch (Exception ex)
+                            {
+                                failure = ex;
+                                form.Close();
+                            }
+                        }));
                     }
                 }
             };
@@ -169,7 +194,22 @@ namespace JALBENO.Tests
             {
                 timer.Dispose();
             }
+            if (failure != null)
+            {
+                throw new InvalidOperationException("Answering a dialog failed", failure);
+            }
             return messages;
+        }
+
+        /// <summary>
+        /// Sets the value that a dialog's control binds and writes it to the bound object, as
+        /// leaving the control does.
+        /// </summary>
+        public static void Enter(Form form, string control, object value)
+        {
+            Binding binding = Field<Control>(form, control).DataBindings[0];
+            binding.Control.GetType().GetProperty(binding.PropertyName).SetValue(binding.Control, value);
+            binding.WriteValue();
         }
 
         /// <summary>Reads a dialog's field, such as one of its controls.</summary>

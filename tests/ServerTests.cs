@@ -8,20 +8,12 @@ namespace JALBENO.Tests
     /// <summary>Status, project lists and user details, as the host and the dialogs ask for them.</summary>
     public class ServerTests
     {
-        private static Project CreateProject(Action<Project> change = null)
-        {
-            Project prj = Fixture.NewProject(Fixture.NewDocument("Listed"));
-            if (change != null)
-                change(prj);
-            Fixture.CreatedProject(prj);
-            return prj;
-        }
-
         [Fact]
         public void DocumentStatusMapsServerCodesAndIsCached()
         {
-            Project prj = CreateProject();
-            string id = prj.MainDocuments[0].Id;
+            Host.HostDocument context = Fixture.NewDocument("Listed");
+            Project prj = Fixture.CreatedProject(context);
+            string id = context.getDocId();
             Func<int> status = () =>
             {
                 // Another document first, so the cache holds that one and not this one.
@@ -43,13 +35,14 @@ namespace JALBENO.Tests
         public void MyAndRelatedProjectsCarryTheServerInfo()
         {
             DateTime due = DateTime.Today.AddDays(7).AddHours(15);
-            Project prj = CreateProject(p =>
+            Host.HostDocument context = Fixture.NewDocument("Listed");
+            Project prj = Fixture.CreatedProject(context, change: form =>
             {
-                p.Instructions = "Check it";
-                p.DueDate = due;
-                p.DueDateEnabled = true;
+                Fixture.Enter(form, "textBoxMessage", "Check it");
+                Fixture.Enter(form, "checkBoxDueOn", true);
+                Fixture.Enter(form, "dateTimePickerDueOn", due);
             });
-            string id = prj.MainDocuments[0].Id;
+            string id = context.getDocId();
 
             Project mine = Fixture.DataProvider.getMyProjects().Single(p => p.Url == prj.Url);
             Assert.Equal("Listed", mine.Name);
@@ -70,11 +63,12 @@ namespace JALBENO.Tests
         [Fact]
         public void UserAndGroupDetails()
         {
-            Project prj = CreateProject(p => p.Assignments.Add(new Assignment
+            Project prj = Fixture.CreatedProject(Fixture.NewDocument(), change: form => Fixture.Click(form, "buttonChangeReviewers"), answer: form =>
             {
-                Entity = new Group("editors"),
-                Role = Assignment.AssignemtRole.Reviewer
-            }));
+                Fixture.Pick(form, "listBoxAvailable", "editors");
+                Fixture.Click(form, "buttonAddRequired");
+                Fixture.Click(form, "buttonOK");
+            });
 
             User dave = Fixture.DataProvider.getUsers().Single(u => u.Id == "dave");
             Assert.Equal("dave@example.com", dave.Email);
