@@ -1,8 +1,10 @@
 // Replacement for the Windows shell's COM interop (Shell32), which does not exist off Windows.
-// Only the members unpack.exe uses: a folder is a directory or a zip archive, and CopyHere
-// extracts the archive's entries (subfolders included, overwriting) with System.IO.Compression.
+// Only the members unpack.exe uses: a folder is a directory or a zip archive (NameSpace gives
+// null for anything else), CopyHere extracts the archive's entries (subfolders included,
+// overwriting) with System.IO.Compression, and Count is the number of top-level items.
 using System.IO;
 using System.IO.Compression;
+using System.Linq;
 
 namespace Shell32
 {
@@ -15,7 +17,8 @@ namespace Shell32
     {
         public Folder NameSpace(object dir)
         {
-            return new Folder((string)dir);
+            string path = (string)dir;
+            return Directory.Exists(path) || File.Exists(path) ? new Folder(path) : null;
         }
     }
 
@@ -26,6 +29,17 @@ namespace Shell32
         internal FolderItems(string source)
         {
             Source = source;
+        }
+
+        public int Count
+        {
+            get
+            {
+                if (Directory.Exists(Source))
+                    return Directory.GetFileSystemEntries(Source).Length;
+                using (ZipArchive archive = ZipFile.OpenRead(Source))
+                    return archive.Entries.Select(e => e.FullName.Replace('\\', '/').Split('/')[0]).Distinct().Count();
+            }
         }
     }
 
