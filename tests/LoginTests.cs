@@ -1,7 +1,10 @@
+using System;
 using System.IO;
 using System.Windows.Forms;
 using JALBENO.Common;
+using JALBENO.Connector;
 using JALBENO.Operations;
+using JALBENO.PublicPart;
 using Xunit;
 
 namespace JALBENO.Tests
@@ -23,6 +26,25 @@ namespace JALBENO.Tests
             Assert.Contains("Invalid username or password", Assert.Single(messages));
             var error = Assert.Throws<ConnectorException>(() => Fixture.DataProvider.login("bob", "wrong"));
             Assert.Equal(-380, error.Error.Code);
+        }
+
+        [Fact]
+        public void ControlIsNotSafeForUntrustedScripts()
+        {
+            SpecialFolders folders = App.Instance.SpecialFolders;
+            try
+            {
+                var management = new RevProjManagement();
+                Guid iid = Guid.Empty;
+                int supported, enabled;
+                management.GetInterfaceSafetyOptions(ref iid, out supported, out enabled);
+                Assert.Equal(0, enabled);
+                Assert.NotEqual(0, management.SetInterfaceSafetyOptions(ref iid, 3, 3));
+            }
+            finally
+            {
+                App.Instance.SpecialFolders = folders;
+            }
         }
 
         [Fact]

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using JALBENO.Connector;
@@ -72,16 +74,25 @@ namespace JALBENO.Tests
         {
             Project prj = Fixture.CreatedProject(Fixture.NewDocument("Preparing"));
             DateTime due = new DateTime(2031, 5, 6, 14, 30, 0);
-
-            Assert.Empty(Open(prj, true, form =>
+            // A user whose culture writes the afternoon in its own words.
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
             {
-                Fixture.Enter(form, "textBoxMessage", "New instructions");
-                Fixture.Enter(form, "checkBoxDueOn", true);
-                Fixture.Enter(form, "dateTimePickerDueOn", due);
-                Fixture.Click(form, "buttonChangeReviewers");
-                Fixture.Field<CheckBox>(form, "checkBoxReleaseForReview").Checked = true;
-                Fixture.Click(form, "buttonApply");
-            }));
+                Assert.Empty(Open(prj, true, form =>
+                {
+                    Fixture.Enter(form, "textBoxMessage", "New instructions");
+                    Fixture.Enter(form, "checkBoxDueOn", true);
+                    Fixture.Enter(form, "dateTimePickerDueOn", due);
+                    Fixture.Click(form, "buttonChangeReviewers");
+                    Fixture.Field<CheckBox>(form, "checkBoxReleaseForReview").Checked = true;
+                    Fixture.Click(form, "buttonApply");
+                }));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
 
             Project read = Fixture.ReadProject(prj.Url);
             Assert.Equal(new object[] { "New instructions", due, Project.ProjectState.Reviewing }, new object[] { read.Instructions, read.DueDate, read.State });

@@ -52,9 +52,9 @@ namespace JALBENO.Common
         public void setCustomConfiguration(string customConfigurationFile)
         {
             fCustomConfigurationFile = customConfigurationFile;
-            TextReader customConfigReader = new StreamReader(customConfigurationFile);
-            Node customConfigRootNode = XmlParser.parse(customConfigReader);
-            customConfigReader.Close();
+            Node customConfigRootNode;
+            using (TextReader customConfigReader = new StreamReader(customConfigurationFile))
+                customConfigRootNode = XmlParser.parse(customConfigReader);
             // Replaces the whole custom tree with the defaults merged with the file. Edits not yet
             // written are lost.
             fCustomRootNode = XmlParser.update(fDefaultRootNode, customConfigRootNode, true);

@@ -141,14 +141,16 @@ namespace JALBENO.Common {
         /// </summary>
         private Bitmap getBitmap(string fileName, string defaultFileName, string defaultResourceName) {
             Bitmap bmp = null;
+            Stream stream = null;
 
             try {
                 if (string.IsNullOrEmpty(fileName) && (! string.IsNullOrEmpty(defaultFileName)))
                     fileName = App.Folders.ModuleResources + "\\" + defaultFileName;
 
-                // The FileStream is handed to Bitmap and not closed here; GDI+ needs the stream
-                // open for the bitmap's lifetime.
-                bmp = new Bitmap(new FileStream(Path.convertToLocal(fileName), FileMode.Open, FileAccess.Read));
+                // GDI+ needs the stream open for the bitmap's lifetime; both go once the resized
+                // copy is made.
+                stream = new FileStream(Path.convertToLocal(fileName), FileMode.Open, FileAccess.Read);
+                bmp = new Bitmap(stream);
             } catch(Exception e) {
                 // An error is shown only when a file was actually tried; an empty name with no
                 // default falls straight through to the resource.
@@ -161,7 +163,9 @@ namespace JALBENO.Common {
             }
 
             // resize
-            return new Bitmap(bmp, new System.Drawing.Size(16, 16));
+            using (stream)
+            using (bmp)
+                return new Bitmap(bmp, new System.Drawing.Size(16, 16));
         }
 
         /// <summary>

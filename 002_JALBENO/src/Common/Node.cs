@@ -54,8 +54,8 @@ namespace JALBENO.Common
             set
             {
                 // The first value set on a node with a null value does not mark it dirty; any
-                // later set does, even with the same value.
-                fDirty = fValue != null;
+                // later set does, even with the same value, and a dirty node stays dirty.
+                fDirty = fDirty || fValue != null;
                 fValue = value;
             }
         }
@@ -213,9 +213,8 @@ namespace JALBENO.Common
         public Node getNode(string name, XmlNodeType type)
         {
             string t = (CaseSensitive ? name : name.ToLower());
-            // Stored names are lowered but the search name is lowered only when not case
-            // sensitive, so in that mode a name with capitals never matches.
-            Node node = fChildNodes.Find(o => o.Name.ToLower() == t && o.Type == type);
+            // Both names are lowered only when not case sensitive.
+            Node node = fChildNodes.Find(o => (CaseSensitive ? o.Name : o.Name.ToLower()) == t && o.Type == type);
             if (node == null) throw new Exception("Node '" + FullName + "' does not contain a child node '" + name + "' of type '" + type + "'");
             return node;
         }
@@ -224,7 +223,7 @@ namespace JALBENO.Common
         {
             string t = (CaseSensitive ? name : name.ToLower());
             // Throws if the node has no children, since fChildNodes is still null.
-            Node node = fChildNodes.Find(o => o.Name.ToLower() == t);
+            Node node = fChildNodes.Find(o => (CaseSensitive ? o.Name : o.Name.ToLower()) == t);
             if (node == null) throw new Exception("Node '" + FullName + "' does not contain: '" + t + "'");
             return node;
         }
@@ -349,9 +348,8 @@ namespace JALBENO.Common
             if (String.IsNullOrEmpty(Value)) return d;
             try
             {
-                // Uses the current culture, so "1,5" and "1.5" may read differently by machine;
-                // failure gives 0.0.
-                double.TryParse(Value, out d);
+                // XML numbers use a dot whatever the machine's culture; failure gives 0.0.
+                double.TryParse(Value, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out d);
             }
             catch (Exception) { }
             return d;

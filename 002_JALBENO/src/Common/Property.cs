@@ -161,6 +161,8 @@ namespace JALBENO.Common {
 			this.Name = doc.DocumentElement.Name;
 			this.Value = doc.DocumentElement.Value;
 			this.Parent = null;
+			// Children of an earlier load are replaced by the document's.
+			this.Clear();
 			
 			// A missing attribute gives an empty string, so Version falls back to 0, as it does
 			// for unparsable text.
@@ -243,15 +245,15 @@ namespace JALBENO.Common {
 		}
 
 		/// <summary>
-		/// Parsing follows the current culture's decimal separator; text that doesn't parse gives
-		/// 0.
+		/// Parsing takes a dot as the decimal separator, as XML numbers do; text that doesn't
+		/// parse gives 0.
 		/// </summary>
 		public double doubleValue() {
 			if (String.IsNullOrEmpty(Value))
 				return 0;
 			double val = 0;
 			try {
-				Double.TryParse(Value, out val);
+				Double.TryParse(Value, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out val);
 			} catch(Exception) {}
 			return val;
 		}

@@ -138,10 +138,9 @@ namespace JALBENO.Common
         {
             get
             {
-                // TryParse and ToString both follow the current culture. A value written as "1,5"
-                // under one culture may read as a different number, or as 0, under another.
+                // TryParse and ToString both use a dot, as XML numbers do, whatever the culture.
                 double value = 0.0;
-                if (double.TryParse(this.value, out value))
+                if (double.TryParse(this.value, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out value))
                 {
                     return value;
                 }
@@ -152,7 +151,7 @@ namespace JALBENO.Common
             }
             set
             {
-                this.value = value.ToString();
+                this.value = value.ToString(System.Globalization.CultureInfo.InvariantCulture);
             }
         }
 

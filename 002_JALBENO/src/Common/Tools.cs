@@ -132,6 +132,7 @@ namespace JALBENO.Common
             {
                 outcome = proc.WaitForExit(100);
             }
+            proc.Dispose();
 
 
         }
@@ -198,10 +199,9 @@ namespace JALBENO.Common
                     xmlSettings.ValidationFlags = System.Xml.Schema.XmlSchemaValidationFlags.None;
                     xmlSettings.XmlResolver = null; // Needed to ignore dtd load
 
-                    XmlReader xmlReader = XmlReader.Create(xmlFile, xmlSettings);
                     XmlDocument xmlDoc = new XmlDocument();
-                    xmlDoc.Load(xmlReader);
-                    xmlReader.Close();
+                    using (XmlReader xmlReader = XmlReader.Create(xmlFile, xmlSettings))
+                        xmlDoc.Load(xmlReader);
 
                     XmlNodeList nodeList = xmlDoc.SelectNodes("//" + elementName);
 

@@ -166,6 +166,8 @@ namespace JALBENO.Common
                                 xml.MoveToAttribute(i);
                                 newNode.setAttribute(xml.Name, xml.Value);
                             }
+                            // Back on the element, so that IsEmptyElement below reads the element.
+                            xml.MoveToElement();
                         }
                         currNode.addNode(newNode);
                         // An empty element such as <a/> has no EndElement, so the walk must not

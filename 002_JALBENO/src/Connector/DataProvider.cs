@@ -191,6 +191,8 @@ namespace JALBENO.Connector
                         }
                     }
                 } while (wasLoggedOut);
+                // A failed call was logged above; the job stops here instead of reading no info.
+                if (info == null) throw new JALBENO.Common.ConnectorException(-111, "Cannot get project info. Project ID: " + prj.Url);
                 updateProject(prj, info, null);
             }
         }
@@ -219,11 +221,10 @@ namespace JALBENO.Connector
                         if (useUTC)
                             prj.DueDate = prj.DueDate.ToUniversalTime();
                     }
-                    // Both formats use the current culture, so "tt" and "MMM" are localized. For
-                    // example, 14:05 on 3 March gives "2:05 PM" with "Mar 03 25" (legacy) or "2025
-                    // 03 03".
-                    time = prj.DueDate.ToString("h:mm tt");
-                    date = ((JALBENO.Operations.App.Settings.Project.UseDueDateLegacyFormat.boolValue) ? prj.DueDate.ToString("MMM dd yy") : prj.DueDate.ToString("yyyy MM dd"));
+                    // Both formats use the invariant culture, whatever the user's. For example,
+                    // 14:05 on 3 March gives "2:05 PM" with "Mar 03 25" (legacy) or "2025 03 03".
+                    time = prj.DueDate.ToString("h:mm tt", System.Globalization.CultureInfo.InvariantCulture);
+                    date = ((JALBENO.Operations.App.Settings.Project.UseDueDateLegacyFormat.boolValue) ? prj.DueDate.ToString("MMM dd yy", System.Globalization.CultureInfo.InvariantCulture) : prj.DueDate.ToString("yyyy MM dd", System.Globalization.CultureInfo.InvariantCulture));
                 }
                 do
                 {
@@ -942,6 +943,8 @@ namespace JALBENO.Connector
                         }
                     }
                 } while (wasLoggedOut);
+                // A failed call was logged above; nothing is written for it.
+                if (content == null) throw new JALBENO.Common.ConnectorException(-270, "Cannot download project package. Project ID: " + prj.Url);
                 File.WriteAllBytes(packageFullName, content);
             }
         }
@@ -1358,6 +1361,7 @@ namespace JALBENO.Connector
                         }
                     }
                 } while (wasLoggedOut);
+                if (content == null) throw new JALBENO.Common.ConnectorException(-355, "Cannot download attachment '" + attachment.Url + "'");
                 File.WriteAllBytes(attachment.FullLocalName, content);
             }
         }

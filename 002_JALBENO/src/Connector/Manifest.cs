@@ -38,10 +38,8 @@ namespace JALBENO.Connector {
             this.fFileName = manifestFileName;
             this.IsUpdate = false;
 
-            TextReader stream = new StreamReader(manifestFileName);
-
-			this.RootNode = XmlParser.parse(stream);
-			stream.Close();
+            using (TextReader stream = new StreamReader(manifestFileName))
+				this.RootNode = XmlParser.parse(stream);
 
 			fItems = new System.Collections.Generic.List<Item>();
 

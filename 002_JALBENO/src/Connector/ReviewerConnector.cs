@@ -116,15 +116,14 @@ namespace JALBENO.Connector
                 // the built-in defaults alone when it does not.
                 if (!File.Exists(configFileName))
                 {
-                    TextReader templateR = File.Exists(templateFileName) ? new StreamReader(templateFileName) : null;
-                    // The config folder must exist before the StreamWriter opens the file,
-                    // otherwise the writer throws.
-                    Tools.CreateFolder(App.Folders.Config);
-                    TextWriter customCfgWriter = new StreamWriter(configFileName);
-                    config.writeCustomConfigurationWithTemplate(templateR, customCfgWriter);
-                    customCfgWriter.Close();
-                    if (templateR != null)
-                        templateR.Close();
+                    using (TextReader templateR = File.Exists(templateFileName) ? new StreamReader(templateFileName) : null)
+                    {
+                        // The config folder must exist before the StreamWriter opens the file,
+                        // otherwise the writer throws.
+                        Tools.CreateFolder(App.Folders.Config);
+                        using (TextWriter customCfgWriter = new StreamWriter(configFileName))
+                            config.writeCustomConfigurationWithTemplate(templateR, customCfgWriter);
+                    }
                 }
                 config.setCustomConfiguration(configFileName);
 
@@ -138,11 +137,9 @@ namespace JALBENO.Connector
                     if (File.Exists(bakName))
                         File.Delete(bakName);
                     File.Move(configFileName, bakName);
-                    TextReader templateR = new StreamReader(bakName);
-                    TextWriter customCfgWriter = new StreamWriter(configFileName);
-                    config.writeCustomConfigurationWithTemplate(templateR, customCfgWriter);
-                    templateR.Close();
-                    customCfgWriter.Close();
+                    using (TextReader templateR = new StreamReader(bakName))
+                    using (TextWriter customCfgWriter = new StreamWriter(configFileName))
+                        config.writeCustomConfigurationWithTemplate(templateR, customCfgWriter);
                 }
                 // Loaded a second time because the first load only saw the defaults; the custom
                 // file can override the server values.
@@ -159,6 +156,8 @@ namespace JALBENO.Connector
                 {
                     DataProvider = new DataProvider(CurrentServer.SoapUrl);
                 }
+                else
+                    DataProvider = null;
                 Controller.callbackStatusChanged(StatusEvent.Configure, null, null);
                 // The last project id is cleared on every configure, since a new configuration may
                 // point to a different server.

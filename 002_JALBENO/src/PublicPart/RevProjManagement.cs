@@ -34,6 +34,8 @@ namespace JALBENO.PublicPart
 
         public RevProjManagement()
         {
+            // No call has failed yet: getLastErrorCode answers 0.
+            LastError = new Error() { Code = 0, Message = string.Empty };
             try
             {
                 // instance construction
@@ -473,23 +475,26 @@ namespace JALBENO.PublicPart
         #region remote scripting
         /// <devdoc>
         ///    <para>The GetInterfaceSafetyOptions is called by a container to discover whether an
-        ///       object is safe for scripting.</para>
+        ///       object is safe for scripting. This control is not: a script can log in, read
+        ///       settings and set callbacks, so it is safe neither for untrusted callers nor data.</para>
         /// </devdoc>
         public int GetInterfaceSafetyOptions(ref Guid riid, out int pdwSupportedOptions, out int pdwEnabledOptions)
         {
-            pdwSupportedOptions = INTERFACESAFE_FOR_UNTRUSTED_CALLER | INTERFACESAFE_FOR_UNTRUSTED_DATA;
-            pdwEnabledOptions = INTERFACESAFE_FOR_UNTRUSTED_CALLER | INTERFACESAFE_FOR_UNTRUSTED_DATA;
+            pdwSupportedOptions = 0;
+            pdwEnabledOptions = 0;
             // S_OK = 0
             return 0;
         }
 
         /// <devdoc>
         ///    <para>The SetInterfaceSafetyOptions is called by a container to inform an object that it is
-        ///       being called in a safe context.  Does nothing in this control.</para>
+        ///       being called in a safe context. Asking for untrusted callers or data fails.</para>
         /// </devdoc>
         public int SetInterfaceSafetyOptions(ref Guid riid, int dwOptionSetMask, int dwEnabledOptions)
         {
-            // S_OK = 0
+            // E_FAIL = 0x80004005, S_OK = 0
+            if ((dwOptionSetMask & dwEnabledOptions & (INTERFACESAFE_FOR_UNTRUSTED_CALLER | INTERFACESAFE_FOR_UNTRUSTED_DATA)) != 0)
+                return unchecked((int)0x80004005);
             return 0;
         }
         #endregion

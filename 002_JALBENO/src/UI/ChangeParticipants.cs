@@ -393,10 +393,8 @@ namespace JALBENO.UI
          if (e.Index != -1)
          {
             Entity entity = (Entity)this.listBoxAvailable.Items[e.Index];
-            // A new Font is created on every draw and never disposed.
-            e.Graphics.DrawString(entity.ToString(),
-                new Font("Microsoft Sans Serif", 8.5F, (entity.GetType() == typeof(Group)) ? FontStyle.Bold : FontStyle.Regular),
-                Brushes.Black, e.Bounds);
+            using (Font font = new Font("Microsoft Sans Serif", 8.5F, (entity.GetType() == typeof(Group)) ? FontStyle.Bold : FontStyle.Regular))
+               e.Graphics.DrawString(entity.ToString(), font, Brushes.Black, e.Bounds);
          }
          e.DrawFocusRectangle();
       }
@@ -407,9 +405,8 @@ namespace JALBENO.UI
          if (e.Index != -1)
          {
             Assignment assignment = (Assignment)this.listBoxRequired.Items[e.Index];
-            e.Graphics.DrawString(assignment.ToString(),
-                new Font("Microsoft Sans Serif", 8.5F, (assignment.Entity.GetType() == typeof(Group)) ? FontStyle.Bold : FontStyle.Regular),
-                Brushes.Black, e.Bounds);
+            using (Font font = new Font("Microsoft Sans Serif", 8.5F, (assignment.Entity.GetType() == typeof(Group)) ? FontStyle.Bold : FontStyle.Regular))
+               e.Graphics.DrawString(assignment.ToString(), font, Brushes.Black, e.Bounds);
          }
          e.DrawFocusRectangle();
       }
@@ -420,9 +417,8 @@ namespace JALBENO.UI
          if (e.Index != -1)
          {
             Assignment assignment = (Assignment)this.listBoxOptional.Items[e.Index];
-            e.Graphics.DrawString(assignment.ToString(),
-                new Font("Microsoft Sans Serif", 8.5F, (assignment.Entity.GetType() == typeof(Group)) ? FontStyle.Bold : FontStyle.Regular),
-                Brushes.Black, e.Bounds);
+            using (Font font = new Font("Microsoft Sans Serif", 8.5F, (assignment.Entity.GetType() == typeof(Group)) ? FontStyle.Bold : FontStyle.Regular))
+               e.Graphics.DrawString(assignment.ToString(), font, Brushes.Black, e.Bounds);
          }
          e.DrawFocusRectangle();
       }
@@ -452,15 +448,15 @@ namespace JALBENO.UI
             // determine if this item is a user or a group
             if (item is User)
             {
-               AvailableUserDetailsDialog dlg = new AvailableUserDetailsDialog(item as User, Controller);
-               dlg.ShowDialog(this);
+               using (AvailableUserDetailsDialog dlg = new AvailableUserDetailsDialog(item as User, Controller))
+                  dlg.ShowDialog(this);
                return;
             }
 
             if (item is Group)
             {
-               AvailableGroupDetailsDialog dlg = new AvailableGroupDetailsDialog(item as Group, Controller);
-               dlg.ShowDialog(this);
+               using (AvailableGroupDetailsDialog dlg = new AvailableGroupDetailsDialog(item as Group, Controller))
+                  dlg.ShowDialog(this);
             }
          }
 
@@ -498,15 +494,15 @@ namespace JALBENO.UI
             // determine if this item is a user or a group
             if (assignment.Entity is User)
             {
-               UserAssignmentDetailsDialog dlg = new UserAssignmentDetailsDialog(assignment, Controller);
-               dlg.ShowDialog(this);
+               using (UserAssignmentDetailsDialog dlg = new UserAssignmentDetailsDialog(assignment, Controller))
+                  dlg.ShowDialog(this);
                return;
             }
 
             if (assignment.Entity is Group)
             {
-               GroupAssignmentDetailsDialog dlg = new GroupAssignmentDetailsDialog(Project, assignment, Controller);
-               dlg.ShowDialog(this);
+               using (GroupAssignmentDetailsDialog dlg = new GroupAssignmentDetailsDialog(Project, assignment, Controller))
+                  dlg.ShowDialog(this);
             }
          }
 

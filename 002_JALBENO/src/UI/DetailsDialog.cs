@@ -108,6 +108,6 @@ namespace JALBENO.UI
 		}
 
 		// prevents unnecessary updates in listBox_OnListBoxMouseMove
-		private static Point prevLocation = Point.Empty;
+		private Point prevLocation = Point.Empty;
 	}
 }

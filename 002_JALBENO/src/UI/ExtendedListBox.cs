@@ -33,6 +33,14 @@ namespace JALBENO.UI
                 tooltipText = ((ExtendedListBoxItem)this.Items[index]).Tooltip;
             }
             this.toolTip.SetToolTip(this, tooltipText);
+            base.OnMouseMove(e);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                this.toolTip.Dispose();
+            base.Dispose(disposing);
         }
 
         protected override void OnDrawItem(DrawItemEventArgs e)
@@ -59,7 +67,8 @@ namespace JALBENO.UI
                 }
                 // The text sits 2 pixels to the right of the icon and 2 pixels below the item top.
                 // For example, a 16-pixel icon puts the text at Left + 18.
-                e.Graphics.DrawString(elbi.Text, e.Font, new SolidBrush(e.ForeColor), bounds.Left + iconSize.Width + 2, bounds.Top + 2);
+                using (SolidBrush brush = new SolidBrush(e.ForeColor))
+                    e.Graphics.DrawString(elbi.Text, e.Font, brush, bounds.Left + iconSize.Width + 2, bounds.Top + 2);
             }
             catch { } // Let only the base control handle exceptions
 

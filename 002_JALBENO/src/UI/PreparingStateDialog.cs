@@ -241,12 +241,14 @@ namespace JALBENO.UI
             Cursor = Cursors.WaitCursor;
             // The third argument tells the dialog whether a new document was passed in. Documents
             // are reread only if that dialog returns OK.
-            var dlg = new UpdatePublicationDialog(Controller, Project, NewDocument != null,
-                                              Controller.isMultiDocument(Project.ReviewingType));
-            if (dlg.ShowDialog(this) == DialogResult.OK)
+            using (var dlg = new UpdatePublicationDialog(Controller, Project, NewDocument != null,
+                                              Controller.isMultiDocument(Project.ReviewingType)))
             {
-                updateDocuments();
-                Refresh();
+                if (dlg.ShowDialog(this) == DialogResult.OK)
+                {
+                    updateDocuments();
+                    Refresh();
+                }
             }
             Cursor = DefaultCursor;
         }

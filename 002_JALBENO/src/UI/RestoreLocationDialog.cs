@@ -34,16 +34,18 @@ namespace JALBENO.UI
 
         private void buttonChoosePath_Click(object sender, EventArgs e)
         {
-            FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
-            // Opens the browser at the current path. New folders may be created there.
-            folderBrowserDialog.SelectedPath = Path;
-            folderBrowserDialog.ShowNewFolderButton = true;
-            folderBrowserDialog.Description = "Select main document folder...";
-            if (folderBrowserDialog.ShowDialog(this) == DialogResult.OK)
+            using (FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog())
             {
-                Path = folderBrowserDialog.SelectedPath;
-                // Pushed to the read-only box by hand, because the binding does not follow Path.
-                textBoxPath.Text = Path;
+                // Opens the browser at the current path. New folders may be created there.
+                folderBrowserDialog.SelectedPath = Path;
+                folderBrowserDialog.ShowNewFolderButton = true;
+                folderBrowserDialog.Description = "Select main document folder...";
+                if (folderBrowserDialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    Path = folderBrowserDialog.SelectedPath;
+                    // Pushed to the read-only box by hand, because the binding does not follow Path.
+                    textBoxPath.Text = Path;
+                }
             }
         
         }
