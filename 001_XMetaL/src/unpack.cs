@@ -40,7 +40,8 @@ namespace XMetaL
 			target.CopyHere(items, 16+4);
 			// CopyHere returns before the copy is done, and it stops when the process exits:
 			// wait until every item stands in the target.
-			while (target.Items().Count < items.Count)
+			int count = items.Count;
+			while (target.Items().Count < count)
 				System.Threading.Thread.Sleep(100);
 		}
 	}
