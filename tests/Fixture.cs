@@ -26,7 +26,7 @@ namespace JALBENO.Tests
     public static class Fixture
     {
         /// <summary>The library's build output: JALBENO.dll and lib/unpack.exe.</summary>
-        public static readonly string Module = Built("002_JALBENO");
+        public static readonly string Module = Built("JALBENO");
 
         private static readonly int Port = StartServer();
 
