@@ -49,17 +49,17 @@ namespace JALBENO.Common
 
         private Color getColor(Setting setting, Color defaultColor)
         {
-            Color setup = defaultColor;
+            Color color = defaultColor;
             string colorName = setting.value;
             if (string.IsNullOrEmpty(colorName))
-                return setup;
+                return color;
 
             try
             {
                 // The following methods will fail if the input is not allowed, giving a different behaviour
                 // than when using Color.FromName directly:
                 System.Enum.Parse(typeof(KnownColor), colorName, true);
-                setup = Color.FromName(colorName);
+                color = Color.FromName(colorName);
             }
             catch
             {
@@ -73,7 +73,7 @@ namespace JALBENO.Common
                                          "\n\n" + "Available colors: " + colorValues), null);
             }
 
-            return setup;
+            return color;
         }
 
         /// <summary>

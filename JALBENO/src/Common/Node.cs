@@ -212,19 +212,19 @@ namespace JALBENO.Common
         /// <returns>The Node object if one with the specified name is found; otherwise, it throws an exception.</returns>
         public Node getNode(string name, XmlNodeType type)
         {
-            string t = (CaseSensitive ? name : name.ToLower());
+            string key = (CaseSensitive ? name : name.ToLower());
             // Both names are lowered only when not case sensitive.
-            Node node = fChildNodes.Find(o => (CaseSensitive ? o.Name : o.Name.ToLower()) == t && o.Type == type);
+            Node node = fChildNodes.Find(o => (CaseSensitive ? o.Name : o.Name.ToLower()) == key && o.Type == type);
             if (node == null) throw new Exception("Node '" + FullName + "' does not contain a child node '" + name + "' of type '" + type + "'");
             return node;
         }
 
         public Node getNode(string name)
         {
-            string t = (CaseSensitive ? name : name.ToLower());
+            string key = (CaseSensitive ? name : name.ToLower());
             // Throws if the node has no children, since fChildNodes is still null.
-            Node node = fChildNodes.Find(o => (CaseSensitive ? o.Name : o.Name.ToLower()) == t);
-            if (node == null) throw new Exception("Node '" + FullName + "' does not contain: '" + t + "'");
+            Node node = fChildNodes.Find(o => (CaseSensitive ? o.Name : o.Name.ToLower()) == key);
+            if (node == null) throw new Exception("Node '" + FullName + "' does not contain: '" + key + "'");
             return node;
         }
 

@@ -33,13 +33,13 @@ namespace JALBENO.Common {
 		/// </summary>
 		public string FullName {
 			get {
-				string fName = Name;
+				string fullName = Name;
 				Property ancestor = Parent;
 				while(ancestor != null) {
-					fName = ancestor.Name + "." + fName;
+					fullName = ancestor.Name + "." + fullName;
 					ancestor = ancestor.Parent;
 				}
-				return fName;
+				return fullName;
 			}
 		}
 
@@ -148,12 +148,11 @@ namespace JALBENO.Common {
 		/// key throws with the full dotted path instead of returning null.
 		/// </summary>
 		private Property get(string tag) {
-			string low = tag.ToLower();
-			if (!ContainsKey(low))
+			string key = tag.ToLower();
+			if (!ContainsKey(key))
 				throw new Exception("Property '" + FullName + "' does not contain: '" + tag + "'");
 
-			Property value = this[low];
-			return value;
+			return this[key];
 		}
 
 		public void load(XmlDocument doc, bool updateOnly)
@@ -189,9 +188,9 @@ namespace JALBENO.Common {
 					return child.Value;
 				if (type == XmlNodeType.Element)
 				{
-					XmlElement group = (XmlElement)child;
-					string name = group.Name;
-					string val = group.Value;
+					XmlElement element = (XmlElement)child;
+					string name = element.Name;
+					string val = element.Value;
 					
 					// include only nodes with names
 					if (!String.IsNullOrEmpty(name))
@@ -202,7 +201,7 @@ namespace JALBENO.Common {
 						// only by case or repeat, so sibling names must be unique, ignoring case.
 						this.Add(name.ToLower(), prop);
 						
-						prop.Value = prop.loadChildren(group, version, updateOnly);
+						prop.Value = prop.loadChildren(element, version, updateOnly);
 					}
 				}
 			}

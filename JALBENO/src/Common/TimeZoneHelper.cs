@@ -117,16 +117,11 @@ namespace JALBENO.Common
         /// </summary>
         internal TimeZoneRecord getTimeZoneRecordByCode(string code)
         {
-            TimeZoneRecord record = timeZones.Find(delegate(TimeZoneRecord o){
+            return timeZones.Find(delegate(TimeZoneRecord o){
                 // Comparison is case-insensitive under the current culture, so a null or unknown
                 // code gives null. The empty code matches only the server time record.
                 return o.Code.Equals(code, StringComparison.CurrentCultureIgnoreCase);
             });
-            // Find already returns null when nothing matches, so this check does not change the
-            // result.
-            if (record == null)
-                return null;
-            return record;
         }
 
         /// <summary>
@@ -134,15 +129,12 @@ namespace JALBENO.Common
         /// </summary>
         internal TimeZoneRecord getTimeZoneRecordByName(string name)
         {
-            TimeZoneRecord record = timeZones.Find(delegate(TimeZoneRecord o)
+            return timeZones.Find(delegate(TimeZoneRecord o)
             {
                 // Names are unique in the list, so a lookup by name picks out one record, unlike a
                 // lookup by code.
                 return o.Name.Equals(name, StringComparison.CurrentCultureIgnoreCase);
             });
-            if (record == null)
-                return null;
-            return record;
         }
     }
 

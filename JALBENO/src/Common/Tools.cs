@@ -94,21 +94,20 @@ namespace JALBENO.Common
             {
                 path2 = path2 + "\\";
             }
-            string returnValue = string.Empty;
+            string commonPrefix = string.Empty;
             int i = 0;
             while (path1.Length > i && path2.Length > i &&
                 (path1.Substring(i,1).Equals(path2.Substring(i,1), System.StringComparison.CurrentCultureIgnoreCase)))
             {
-                returnValue = returnValue + path1[i++];
+                commonPrefix = commonPrefix + path1[i++];
             }
-            if (string.IsNullOrEmpty(returnValue) || !returnValue.Contains("\\"))
+            if (string.IsNullOrEmpty(commonPrefix) || !commonPrefix.Contains("\\"))
             {
                 return null;
             }
             // Cutting at the last separator drops any partly matched folder name.
-            int lastSlash = returnValue.LastIndexOf('\\');
-            string lastCommanPath = returnValue.Substring(0, lastSlash);
-            return lastCommanPath;
+            int lastSlash = commonPrefix.LastIndexOf('\\');
+            return commonPrefix.Substring(0, lastSlash);
 
         }
 
@@ -120,17 +119,16 @@ namespace JALBENO.Common
         {
             ProcessStartInfo procInfo = new ProcessStartInfo(unpackPath + "\\unpack.exe");
             procInfo.CreateNoWindow = true;
-            string args = QuoteArgument(srcFullName) + " " + QuoteArgument(dstFolder);
-            procInfo.Arguments = args;
+            procInfo.Arguments = QuoteArgument(srcFullName) + " " + QuoteArgument(dstFolder);
             procInfo.WindowStyle = ProcessWindowStyle.Hidden;
 
 
             Process proc = Process.Start(procInfo);
 
-            bool outcome = false;
-            while (!outcome)
+            bool exited = false;
+            while (!exited)
             {
-                outcome = proc.WaitForExit(100);
+                exited = proc.WaitForExit(100);
             }
             proc.Dispose();
 
@@ -171,9 +169,9 @@ namespace JALBENO.Common
     {
         /// <summary>
         /// Rewrites attributeName on every elementName element and saves the file in place. When
-        /// oldAtrributeValuePrefix is empty, every such attribute is changed. Otherwise an
+        /// oldAttributeValuePrefix is empty, every such attribute is changed. Otherwise an
         /// attribute is changed only if its starting with that prefix matches
-        /// oldAtributeValueStartsWithPrefix. The new value is newAttributeValue, placed in front of
+        /// oldAttributeValueStartsWithPrefix. The new value is newAttributeValue, placed in front of
         /// the old value when newAttributeValueIsPrefix is true. It returns false and logs the
         /// error on any failure.
         /// </summary>
@@ -183,8 +181,8 @@ namespace JALBENO.Common
             string attributeName,
             string newAttributeValue, 
             bool newAttributeValueIsPrefix,
-            string oldAtrributeValuePrefix, 
-            bool oldAtributeValueStartsWithPrefix
+            string oldAttributeValuePrefix, 
+            bool oldAttributeValueStartsWithPrefix
             )
         {
             using (Log log = new Log("Converting href values..."))
@@ -209,8 +207,8 @@ namespace JALBENO.Common
                     {
                         if (node.Attributes[attributeName] != null)
                         {
-                            if (string.IsNullOrEmpty (oldAtrributeValuePrefix) || 
-                                node.Attributes[attributeName].Value.StartsWith (oldAtrributeValuePrefix) == oldAtributeValueStartsWithPrefix)
+                            if (string.IsNullOrEmpty (oldAttributeValuePrefix) || 
+                                node.Attributes[attributeName].Value.StartsWith (oldAttributeValuePrefix) == oldAttributeValueStartsWithPrefix)
                             { 
                                 node.Attributes[attributeName].Value = newAttributeValue + 
                                     (newAttributeValueIsPrefix ? node.Attributes[attributeName].Value : string.Empty);

@@ -15,9 +15,7 @@ namespace JALBENO.Common
         /// </summary>
         private static string padding(int depth)
         {
-            string str = string.Empty;
-            str = str.PadLeft((depth * 2), ' ');
-            return str;
+            return string.Empty.PadLeft(depth * 2, ' ');
         }
 
         /// <summary>
@@ -216,7 +214,7 @@ namespace JALBENO.Common
             }
 
             // Work off of a temporary clone of the base node, so it will not fail in the middle of an update operation
-            Node newNode = Tools.DeepCloneObject(baseNode) as Node;
+            Node newNode = Tools.DeepCloneObject(baseNode);
 
             // No update node provided? Return base node as is.
             if (updateNode == null)
