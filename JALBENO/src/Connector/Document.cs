@@ -26,7 +26,7 @@ namespace JALBENO.Connector
         public string Name { get; set; }
 
         /// <summary>
-        /// Returns the extension of the document, EXcLuding the '.'.
+        /// Returns the extension of the document, excluding the '.'.
         /// string.Empty is returned if the extension was not found.
         /// </summary>
         public string Extension
@@ -136,7 +136,7 @@ namespace JALBENO.Connector
 
         /// <summary>
         /// Document URL within review.  May be null if the parent
-        /// review itself has not yet been decrementalized.
+        /// review itself has not yet been created.
         /// </summary>
         public string Url { get; set; }
 

@@ -69,32 +69,32 @@ namespace JALBENO.Connector
 
             fContext = contextObj;
 
-            var cntx = fContext.GetType();
+            var contextType = fContext.GetType();
 
             // InvokeMember throws MissingMethodException if the context type lacks the method. The
             // string casts throw if a method returns a non-string value.
-            fId = (string)cntx.InvokeMember("getDocId",
+            fId = (string)contextType.InvokeMember("getDocId",
                 BindingFlags.Default | BindingFlags.InvokeMethod,
                 null, fContext, null);
 
-            fTitle = (string)cntx.InvokeMember("getDocTitle",
+            fTitle = (string)contextType.InvokeMember("getDocTitle",
                 BindingFlags.Default | BindingFlags.InvokeMethod,
                 null, fContext, null);
             
-            fFullName = (string)cntx.InvokeMember("getFullName",
+            fFullName = (string)contextType.InvokeMember("getFullName",
                 BindingFlags.Default | BindingFlags.InvokeMethod,
                 null, fContext, null);
 
-            fType = (string)cntx.InvokeMember("getReviewingType",
+            fType = (string)contextType.InvokeMember("getReviewingType",
                 BindingFlags.Default | BindingFlags.InvokeMethod,
                 null, fContext, null);
 
             // Converted with ToString, so any return type is accepted, but a null result throws.
-            fCRInstanceId = cntx.InvokeMember("getCRInstanceId",
+            fCRInstanceId = contextType.InvokeMember("getCRInstanceId",
                 BindingFlags.Default | BindingFlags.InvokeMethod,
                 null, fContext, null).ToString();
 
-            fCRResourceId = (string)cntx.InvokeMember("getCRResourceId",
+            fCRResourceId = (string)contextType.InvokeMember("getCRResourceId",
                 BindingFlags.Default | BindingFlags.InvokeMethod,
                 null, fContext, null);
         }

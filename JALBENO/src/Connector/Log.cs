@@ -140,7 +140,7 @@ namespace JALBENO.Connector
                     add(title);
                 }
 
-                {fLogClients++;}
+                fLogClients++;
             }
         }
 

@@ -6,7 +6,7 @@ namespace JALBENO.Connector
     internal class SpecialFolders
     {
         private String fModule;
-        private Dictionary<String, String> fSystemCollection;
+        private Dictionary<String, String> fSystemFolders;
 
         internal String Module
         {
@@ -35,32 +35,32 @@ namespace JALBENO.Connector
             get
             {
                 // Built on first use and cached. Folders that change later are not picked up.
-                if (fSystemCollection != null)
+                if (fSystemFolders != null)
                 {
-                    return fSystemCollection;
+                    return fSystemFolders;
                 }
 
-                fSystemCollection = new Dictionary<String, String>();
-                Array environmentVariableNames = Enum.GetValues(typeof(Environment.SpecialFolder));
-                String envvar, sysenvvar_path;
+                fSystemFolders = new Dictionary<String, String>();
+                Array specialFolders = Enum.GetValues(typeof(Environment.SpecialFolder));
+                String folderName, folderPath;
 
-                foreach (Environment.SpecialFolder specialFolder in environmentVariableNames)
+                foreach (Environment.SpecialFolder specialFolder in specialFolders)
                 {
-                    envvar = specialFolder.ToString();
-                    sysenvvar_path = Environment.GetFolderPath(specialFolder);
+                    folderName = specialFolder.ToString();
+                    folderPath = Environment.GetFolderPath(specialFolder);
 
                     // Some SpecialFolder members share a value (Personal and MyDocuments), so two
                     // members can give the same name, and ContainsKey stops Add from throwing.
                     // Folders with no path on this machine come back empty and are skipped.
-                    if (!String.IsNullOrEmpty(envvar)
-                        && !String.IsNullOrEmpty(sysenvvar_path)
-                        && !fSystemCollection.ContainsKey(envvar))
+                    if (!String.IsNullOrEmpty(folderName)
+                        && !String.IsNullOrEmpty(folderPath)
+                        && !fSystemFolders.ContainsKey(folderName))
                     {
-                        fSystemCollection.Add(envvar, sysenvvar_path);
+                        fSystemFolders.Add(folderName, folderPath);
                     }
                 }
 
-                return fSystemCollection;
+                return fSystemFolders;
             }
         }
 

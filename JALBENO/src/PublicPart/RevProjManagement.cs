@@ -48,10 +48,10 @@ namespace JALBENO.PublicPart
             }
             catch (System.Exception exc)
             {
-                Error exception = new Error();
-                exception.Code = -999;
-                exception.Message = exc.Message;
-                LastError = exception;
+                Error error = new Error();
+                error.Code = -999;
+                error.Message = exc.Message;
+                LastError = error;
                 throw exc;
             }
         }
@@ -78,10 +78,10 @@ namespace JALBENO.PublicPart
 	        }
             catch (System.Exception exc)
             {
-                Error exception = new Error();
-                exception.Code = -1000;
-                exception.Message = exc.Message;
-                LastError = exception;
+                Error error = new Error();
+                error.Code = -1000;
+                error.Message = exc.Message;
+                LastError = error;
 	        }
             return null;
         }
@@ -104,10 +104,10 @@ namespace JALBENO.PublicPart
             }
             catch (System.Exception exc)
             {
-                Error exception = new Error();
-                exception.Code = -1000;
-                exception.Message = exc.Message;
-                LastError = exception;
+                Error error = new Error();
+                error.Code = -1000;
+                error.Message = exc.Message;
+                LastError = error;
             }
             return false;
         }
@@ -137,10 +137,10 @@ namespace JALBENO.PublicPart
             }
             catch (System.Exception exc)
             {
-                Error exception = new Error();
-                exception.Code = -1000;
-                exception.Message = exc.Message;
-                LastError = exception;
+                Error error = new Error();
+                error.Code = -1000;
+                error.Message = exc.Message;
+                LastError = error;
             }
             return false;
         }
@@ -158,10 +158,10 @@ namespace JALBENO.PublicPart
             }
             catch (System.Exception exc)
             {
-                Error exception = new Error();
-                exception.Code = -1000;
-                exception.Message = exc.Message;
-                LastError = exception;
+                Error error = new Error();
+                error.Code = -1000;
+                error.Message = exc.Message;
+                LastError = error;
             }
             return false;
         }
@@ -182,10 +182,10 @@ namespace JALBENO.PublicPart
             }
             catch (System.Exception exc)
             {
-                Error exception = new Error();
-                exception.Code = -1000;
-                exception.Message = exc.Message;
-                LastError = exception;
+                Error error = new Error();
+                error.Code = -1000;
+                error.Message = exc.Message;
+                LastError = error;
             }
             return false;
         }
@@ -203,10 +203,10 @@ namespace JALBENO.PublicPart
             }
             catch (System.Exception exc)
             {
-                Error exception = new Error();
-                exception.Code = -1000;
-                exception.Message = exc.Message;
-                LastError = exception;
+                Error error = new Error();
+                error.Code = -1000;
+                error.Message = exc.Message;
+                LastError = error;
             }
             return false;
         }
@@ -223,10 +223,10 @@ namespace JALBENO.PublicPart
             }
             catch (System.Exception exc)
             {
-                Error exception = new Error();
-                exception.Code = -1000;
-                exception.Message = exc.Message;
-                LastError = exception;
+                Error error = new Error();
+                error.Code = -1000;
+                error.Message = exc.Message;
+                LastError = error;
             }
             return LastError.Code;
 
@@ -245,10 +245,10 @@ namespace JALBENO.PublicPart
             }
             catch (System.Exception exc)
             {
-                Error exception = new Error();
-                exception.Code = -1000;
-                exception.Message = exc.Message;
-                LastError = exception;
+                Error error = new Error();
+                error.Code = -1000;
+                error.Message = exc.Message;
+                LastError = error;
             }
             finally
             {
@@ -270,10 +270,10 @@ namespace JALBENO.PublicPart
             }
             catch (System.Exception exc)
             {
-                Error exception = new Error();
-                exception.Code = -1000;
-                exception.Message = exc.Message;
-                LastError = exception;
+                Error error = new Error();
+                error.Code = -1000;
+                error.Message = exc.Message;
+                LastError = error;
             }
             return false;
         }
@@ -290,10 +290,10 @@ namespace JALBENO.PublicPart
             }
             catch (System.Exception exc)
             {
-                Error exception = new Error();
-                exception.Code = -1000;
-                exception.Message = exc.Message;
-                LastError = exception;
+                Error error = new Error();
+                error.Code = -1000;
+                error.Message = exc.Message;
+                LastError = error;
             }
             return false;
         }
@@ -311,10 +311,10 @@ namespace JALBENO.PublicPart
             }
             catch (System.Exception exc)
             {
-                Error exception = new Error();
-                exception.Code = -1000;
-                exception.Message = exc.Message;
-                LastError = exception;
+                Error error = new Error();
+                error.Code = -1000;
+                error.Message = exc.Message;
+                LastError = error;
             }
             return false;
         }
@@ -331,10 +331,10 @@ namespace JALBENO.PublicPart
             }
             catch (System.Exception exc)
             {
-                Error exception = new Error();
-                exception.Code = -1000;
-                exception.Message = exc.Message;
-                LastError = exception;
+                Error error = new Error();
+                error.Code = -1000;
+                error.Message = exc.Message;
+                LastError = error;
             }
             return null;
         }
@@ -352,10 +352,10 @@ namespace JALBENO.PublicPart
             }
             catch (System.Exception exc)
             {
-                Error exception = new Error();
-                exception.Code = -1000;
-                exception.Message = exc.Message;
-                LastError = exception;
+                Error error = new Error();
+                error.Code = -1000;
+                error.Message = exc.Message;
+                LastError = error;
             }
             return false;
         }
@@ -373,10 +373,10 @@ namespace JALBENO.PublicPart
             }
             catch (System.Exception exc)
             {
-                Error exception = new Error();
-                exception.Code = -1000;
-                exception.Message = exc.Message;
-                LastError = exception;
+                Error error = new Error();
+                error.Code = -1000;
+                error.Message = exc.Message;
+                LastError = error;
             }
             finally
             {
@@ -398,10 +398,10 @@ namespace JALBENO.PublicPart
             }
             catch (System.Exception exc)
             {
-                Error exception = new Error();
-                exception.Code = -1000;
-                exception.Message = exc.Message;
-                LastError = exception;
+                Error error = new Error();
+                error.Code = -1000;
+                error.Message = exc.Message;
+                LastError = error;
             }
             finally
             {
@@ -423,10 +423,10 @@ namespace JALBENO.PublicPart
             }
             catch (System.Exception exc)
             {
-                Error exception = new Error();
-                exception.Code = -1000;
-                exception.Message = exc.Message;
-                LastError = exception;
+                Error error = new Error();
+                error.Code = -1000;
+                error.Message = exc.Message;
+                LastError = error;
             }
             return false;
         }
@@ -444,10 +444,10 @@ namespace JALBENO.PublicPart
             }
             catch (System.Exception exc)
             {
-                Error exception = new Error();
-                exception.Code = -1000;
-                exception.Message = exc.Message;
-                LastError = exception;
+                Error error = new Error();
+                error.Code = -1000;
+                error.Message = exc.Message;
+                LastError = error;
             }
             return false;
         }
@@ -464,10 +464,10 @@ namespace JALBENO.PublicPart
             }
             catch (System.Exception exc)
             {
-                Error exception = new Error();
-                exception.Code = -1000;
-                exception.Message = exc.Message;
-                LastError = exception;
+                Error error = new Error();
+                error.Code = -1000;
+                error.Message = exc.Message;
+                LastError = error;
             }
             return null;
         }
