@@ -22,7 +22,7 @@ namespace JALBENO.Tests
             };
 
             Assert.Equal(3, status());
-            Fixture.DataProvider.realeaseProjectForReview(prj.Url);
+            Fixture.DataProvider.releaseProjectForReview(prj.Url);
             Assert.Equal(3, Fixture.Connector.getDocumentStatus(id, "topic", false));
             Assert.Equal(5, status());
             Fixture.DataProvider.endReview(prj);

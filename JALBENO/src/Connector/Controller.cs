@@ -224,7 +224,7 @@ namespace JALBENO.Connector
                         this.uploadNavigationalPDF(prj, doc);
                         if (releaseForReview)
                         {
-                            this.DataProvider.realeaseProjectForReview(prj.Url);
+                            this.DataProvider.releaseProjectForReview(prj.Url);
                         }
                         JALBENO.Operations.App.LastProjectId = prj.Id;
                     }
@@ -470,7 +470,7 @@ namespace JALBENO.Connector
                     }
                     if (releaseForReview)
                     {
-                        this.DataProvider.realeaseProjectForReview(prj.Url);
+                        this.DataProvider.releaseProjectForReview(prj.Url);
                     }
                     return true;
                 }
@@ -982,7 +982,7 @@ namespace JALBENO.Connector
                     this.DataProvider.setAssignments(prj);
                     if (releaseForReview)
                     {
-                        this.DataProvider.realeaseProjectForReview(prj.Url);
+                        this.DataProvider.releaseProjectForReview(prj.Url);
                     }
                     return true;
                 }

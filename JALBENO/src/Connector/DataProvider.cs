@@ -61,7 +61,7 @@ namespace JALBENO.Connector
             Password = password;
         }
 
-        #region disponse
+        #region dispose
 
         /// <summary>
         /// This clears the credentials; the service is kept for the next login.
@@ -312,21 +312,21 @@ namespace JALBENO.Connector
                 } while (wasLoggedOut);
                 prj.Assignments = new List<Assignment>((assignmentInfos == null ? 0 : assignmentInfos.Length));
                 if (assignmentInfos != null)
-                    foreach (JALBENO.ReviewerWS.ExternalAssignmentInfo assignemntInfo in assignmentInfos)
-                        if (assignemntInfo != null)
+                    foreach (JALBENO.ReviewerWS.ExternalAssignmentInfo assignmentInfo in assignmentInfos)
+                        if (assignmentInfo != null)
                         {
                             // An entry is a group only when the group flag is both sent and true.
                             // Otherwise the id is treated as a user.
-                            Entity entity = (((assignemntInfo.groupSpecified && assignemntInfo.group)) ? (Entity)new Group(assignemntInfo.userID) : (Entity)new User(assignemntInfo.userID));
+                            Entity entity = (((assignmentInfo.groupSpecified && assignmentInfo.group)) ? (Entity)new Group(assignmentInfo.userID) : (Entity)new User(assignmentInfo.userID));
                             // A missing type defaults to "required". Role and type are parsed
                             // ignoring case and throw on unknown names.
                             Assignment assignment = new Assignment()
                             {
                                 Entity = entity,
-                                Role = (Assignment.AssignemtRole)Enum.Parse(typeof(Assignment.AssignemtRole), assignemntInfo.role, true),
-                                Type = (Assignment.AssignemtType)Enum.Parse(typeof(Assignment.AssignemtType), (assignemntInfo.type == null ? "required" : assignemntInfo.type), true),
-                                AssignedBy = assignemntInfo.assignedBy,
-                                AssignmentDate = assignemntInfo.assignmentDate
+                                Role = (Assignment.AssignemtRole)Enum.Parse(typeof(Assignment.AssignemtRole), assignmentInfo.role, true),
+                                Type = (Assignment.AssignemtType)Enum.Parse(typeof(Assignment.AssignemtType), (assignmentInfo.type == null ? "required" : assignmentInfo.type), true),
+                                AssignedBy = assignmentInfo.assignedBy,
+                                AssignmentDate = assignmentInfo.assignmentDate
                             };
                             prj.Assignments.Add(assignment);
                         }
@@ -347,9 +347,9 @@ namespace JALBENO.Connector
                 Project tmpPrj = new Project() { Url = prj.Url };
                 updateAssignments(tmpPrj);
                 List<Assignment> existingAssignments = tmpPrj.Assignments;
-                List<Assignment> actualAssignements = prj.Assignments;
+                List<Assignment> wantedAssignments = prj.Assignments;
 
-                foreach (Assignment newAssignment in actualAssignements)
+                foreach (Assignment newAssignment in wantedAssignments)
                 {
                     Assignment crtAssignment = existingAssignments.Find(delegate(Assignment o) { return o.Entity.Id == newAssignment.Entity.Id; });
                     if (crtAssignment != null)
@@ -423,7 +423,7 @@ namespace JALBENO.Connector
                 // This runs after all adds, so only entities missing from the wanted list are
                 // removed. Entries that were replaced above are left alone.
                 foreach (Assignment crtAssignment in existingAssignments)
-                    if (!actualAssignements.Exists(delegate(Assignment o) { return o.Entity.Id == crtAssignment.Entity.Id; }))
+                    if (!wantedAssignments.Exists(delegate(Assignment o) { return o.Entity.Id == crtAssignment.Entity.Id; }))
                     {
                         bool isValid = false;
                         bool isUpdated = false;
@@ -583,7 +583,7 @@ namespace JALBENO.Connector
             }
         }
 
-        internal void realeaseProjectForReview(string prjId)
+        internal void releaseProjectForReview(string prjId)
         {
             using (Log l = new Log("Releasing project..."))
             {
@@ -716,7 +716,7 @@ namespace JALBENO.Connector
                         string externalProjectTraceId = (doc.FromCMS ? "CMS:" : string.Empty) + doc.ReviewingType + "|" + doc.Id;
                         // External id role 0 means primary and 1 means associated. This matches
                         // the fallback codes in updateExternalIds.
-                        SoapService.setProjectExternalId(Username, AuthenticationId, prj.Url, externalProjectTraceId, (primaryRole ? 0 : 1), true, out isValid, out isUpdated);
+                        SoapService.setProjectExternalId(Username, AuthenticationId, prj.Url, externalProjectTraceId, (int)(primaryRole ? Project.IdRole.Primary : Project.IdRole.Associated), true, out isValid, out isUpdated);
                         wasLoggedOut = false;
                     }
                     catch (System.Exception e)
@@ -815,10 +815,10 @@ namespace JALBENO.Connector
                 prj.MyRole = ((extPrjInfo.ownerSpecified && extPrjInfo.owner) ? Project.UserRole.Owner : Project.UserRole.Reviewer);
                 prj.TotalDocuments = (extPrjInfo.totalDocumentsSpecified ? extPrjInfo.totalDocuments : 0);
                 prj.CompletedReviews = (extPrjInfo.completedReviewsSpecified ? extPrjInfo.completedReviews : 0);
-                prj.TotalCycleDocuments = (extPrjInfo.totalImportedDocumentsSpecified ? extPrjInfo.totalImportedDocuments : 0); ;
-                // When the cycle state is absent, "-1" is parsed. That value must exist in
-                // ProjectState, or Enum.Parse throws.
-                prj.State = (Project.ProjectState)Enum.Parse(typeof(Project.ProjectState), (extPrjInfo.cycleStateSpecified ? extPrjInfo.cycleState.ToString() : "-1"), true);
+                prj.TotalCycleDocuments = (extPrjInfo.totalImportedDocumentsSpecified ? extPrjInfo.totalImportedDocuments : 0);
+                // When the cycle state is absent, it falls back to NotAvailable. A state code that
+                // ProjectState does not have makes Enum.Parse throw.
+                prj.State = (Project.ProjectState)Enum.Parse(typeof(Project.ProjectState), (extPrjInfo.cycleStateSpecified ? extPrjInfo.cycleState.ToString() : "NotAvailable"), true);
                 // A project with no known state that already has imported documents is shown as
                 // Preparing.
                 if (prj.State == Project.ProjectState.NotAvailable && prj.TotalCycleDocuments > 0)
@@ -1374,13 +1374,13 @@ namespace JALBENO.Connector
         {
             using (Log l = new Log("Updating external IDs..."))
             {
-                JALBENO.ReviewerWS.ExternalProjectTrace[] ids = null;
+                JALBENO.ReviewerWS.ExternalProjectTrace[] traces = null;
                 bool wasLoggedOut = false;
                 do
                 {
                     try
                     {
-                        ids = SoapService.getExternalProjectTracesForProject(Username, AuthenticationId, prj.Url);
+                        traces = SoapService.getExternalProjectTracesForProject(Username, AuthenticationId, prj.Url);
                         wasLoggedOut = false;
                     }
                     catch (System.Exception e)
@@ -1398,26 +1398,26 @@ namespace JALBENO.Connector
                     }
                 } while (wasLoggedOut);
                 prj.ExternalIds = new Dictionary<string, Project.IdRole>();
-                if (ids != null)
-                    foreach (JALBENO.ReviewerWS.ExternalProjectTrace id in ids)
+                if (traces != null)
+                    foreach (JALBENO.ReviewerWS.ExternalProjectTrace trace in traces)
                     {
-                        string externalId = id.externalId;
+                        string externalId = trace.externalId;
                         Project.IdRole role = Project.IdRole.NotAvailable;
-                        if (id.roleSpecified)
+                        if (trace.roleSpecified)
                         {
                             // The role constants the server sends are preferred. The fixed codes 0
                             // and 1 apply only when those constants are absent or do not match.
                             // Any other code stays NotAvailable.
-                            if (id.pRIMARY_ID_ROLESpecified && id.role == id.pRIMARY_ID_ROLE)
+                            if (trace.pRIMARY_ID_ROLESpecified && trace.role == trace.pRIMARY_ID_ROLE)
                                 role = Project.IdRole.Primary;
                             else
-                                if (id.aSSOCIATED_ID_ROLESpecified && id.role == id.aSSOCIATED_ID_ROLE)
+                                if (trace.aSSOCIATED_ID_ROLESpecified && trace.role == trace.aSSOCIATED_ID_ROLE)
                                     role = Project.IdRole.Associated;
                                 else
-                                    if (id.role == 0)
+                                    if (trace.role == (int)Project.IdRole.Primary)
                                         role = Project.IdRole.Primary;
                                     else
-                                        if (id.role == 1)
+                                        if (trace.role == (int)Project.IdRole.Associated)
                                             role = Project.IdRole.Associated;
                         }
                         if (externalId.Contains("|"))
@@ -1489,7 +1489,7 @@ namespace JALBENO.Connector
             login(Username, Password);
         }
         #endregion
-        #region Cannot
+        #region document status, deletion
         /// <summary>
         /// This returns the server status for the trace id. It throws -390 when the server did not
         /// set a status.
@@ -1824,13 +1824,13 @@ namespace JALBENO.Connector
         {
             using (Log l = new Log("Getting group description..."))
             {
-                string groupDescrotion = null;
+                string groupDescription = null;
                 bool wasLoggedOut = false;
                 do
                 {
                     try
                     {
-                        groupDescrotion = SoapService.getGroupDescription(Username, AuthenticationId, groupId);
+                        groupDescription = SoapService.getGroupDescription(Username, AuthenticationId, groupId);
                         wasLoggedOut = false;
                     }
                     catch (System.Exception e)
@@ -1847,7 +1847,7 @@ namespace JALBENO.Connector
                         }
                     }
                 } while (wasLoggedOut);
-                return groupDescrotion;
+                return groupDescription;
             }
         }
         #endregion
