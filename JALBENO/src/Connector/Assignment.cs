@@ -7,11 +7,11 @@ namespace JALBENO.Connector
     {
         public Entity Entity { get; set; }
 
-        public enum AssignemtRole { Administrator, Reviewer, Other }
-        public AssignemtRole Role { get; set; }
+        public enum AssignmentRole { Administrator, Reviewer, Other }
+        public AssignmentRole Role { get; set; }
 
-        public enum AssignemtType { Required, Optional}
-        public AssignemtType Type { get; set; }
+        public enum AssignmentType { Required, Optional}
+        public AssignmentType Type { get; set; }
 
         public long AssignmentDate { get; set; }
         public string AssignedBy { get; set; }

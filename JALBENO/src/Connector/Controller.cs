@@ -27,7 +27,7 @@ namespace JALBENO.Connector
                 try
                 {
                     List<User> users = this.DataProvider.getUsers();
-                    List<Assignment> listAssignment = prj.Assignments.FindAll(o => o.Role == Assignment.AssignemtRole.Administrator);
+                    List<Assignment> listAssignment = prj.Assignments.FindAll(o => o.Role == Assignment.AssignmentRole.Administrator);
                     using (List<Assignment>.Enumerator enumerator = listAssignment.GetEnumerator())
                     {
                        
@@ -41,7 +41,7 @@ namespace JALBENO.Connector
                     authors.ShowDialog(owner);
                     if ((authors.DialogResult == DialogResult.OK) && (authors.Result != null))
                     {
-                        prj.Assignments.RemoveAll(o => o.Role == Assignment.AssignemtRole.Administrator);
+                        prj.Assignments.RemoveAll(o => o.Role == Assignment.AssignmentRole.Administrator);
                         prj.Assignments.AddRange(authors.Result);
                         return true;
                     }
@@ -70,7 +70,7 @@ namespace JALBENO.Connector
                     List<Entity> entities = new List<Entity>(users.Count + groups.Count);
                     entities.AddRange(users.ToArray());
                     entities.AddRange(groups.ToArray());
-                    List<Assignment> listReviewer = prj.Assignments.FindAll(o => o.Role == Assignment.AssignemtRole.Reviewer);
+                    List<Assignment> listReviewer = prj.Assignments.FindAll(o => o.Role == Assignment.AssignmentRole.Reviewer);
                     using (List<Assignment>.Enumerator enumerator = listReviewer.GetEnumerator())
                     {
                       
@@ -80,7 +80,7 @@ namespace JALBENO.Connector
                             entities.RemoveAll(o => o.Id == reviewer.Entity.Id);
                         }
                     }
-                    List<Assignment> listAuthors = prj.Assignments.FindAll(o => o.Role == Assignment.AssignemtRole.Administrator);
+                    List<Assignment> listAuthors = prj.Assignments.FindAll(o => o.Role == Assignment.AssignmentRole.Administrator);
                     using (List<Assignment>.Enumerator enumerator = listAuthors.GetEnumerator())
                     {
                        
@@ -94,7 +94,7 @@ namespace JALBENO.Connector
                     participants.ShowDialog(owner);
                     if ((participants.DialogResult == DialogResult.OK) && (participants.Result != null))
                     {
-                        prj.Assignments.RemoveAll(o => o.Role == Assignment.AssignemtRole.Reviewer);
+                        prj.Assignments.RemoveAll(o => o.Role == Assignment.AssignmentRole.Reviewer);
                         prj.Assignments.AddRange(participants.Result);
                         return true;
                     }
@@ -113,7 +113,7 @@ namespace JALBENO.Connector
         }
 
         
-        internal string convertAssignmetsToString(List<Assignment> assignmentList, string separator)
+        internal string convertAssignmentsToString(List<Assignment> assignmentList, string separator)
         {
             string s = string.Empty;
             foreach (Assignment assignment in assignmentList)
@@ -1510,7 +1510,7 @@ namespace JALBENO.Connector
             return false;
         }
 
-        internal bool udpatePublication(Project prj, bool updateNavigationalDocument, IWin32Window owner)
+        internal bool updatePublication(Project prj, bool updateNavigationalDocument, IWin32Window owner)
         {
             using (Log log = new Log(prj))
             {
@@ -1802,7 +1802,7 @@ namespace JALBENO.Connector
             }
         }
 
-        internal void setCallbackObeject(object callbackObject)
+        internal void setCallbackObject(object callbackObject)
         {
             this.oCallbacks = callbackObject;
         }

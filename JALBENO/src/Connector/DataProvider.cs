@@ -323,8 +323,8 @@ namespace JALBENO.Connector
                             Assignment assignment = new Assignment()
                             {
                                 Entity = entity,
-                                Role = (Assignment.AssignemtRole)Enum.Parse(typeof(Assignment.AssignemtRole), assignmentInfo.role, true),
-                                Type = (Assignment.AssignemtType)Enum.Parse(typeof(Assignment.AssignemtType), (assignmentInfo.type == null ? "required" : assignmentInfo.type), true),
+                                Role = (Assignment.AssignmentRole)Enum.Parse(typeof(Assignment.AssignmentRole), assignmentInfo.role, true),
+                                Type = (Assignment.AssignmentType)Enum.Parse(typeof(Assignment.AssignmentType), (assignmentInfo.type == null ? "required" : assignmentInfo.type), true),
                                 AssignedBy = assignmentInfo.assignedBy,
                                 AssignmentDate = assignmentInfo.assignmentDate
                             };

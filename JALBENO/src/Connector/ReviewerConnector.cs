@@ -338,7 +338,7 @@ namespace JALBENO.Connector
                 project.Assignments.Add(new Assignment()
                 {
                     Entity = CurrentUser,
-                    Role = Assignment.AssignemtRole.Administrator,
+                    Role = Assignment.AssignmentRole.Administrator,
                     Locked = true
                 });
                 project.Documents.Add(doc);
@@ -516,7 +516,7 @@ namespace JALBENO.Connector
 
         internal void setCallbackObject(object callbackObject)
         {
-            Controller.setCallbackObeject(callbackObject);
+            Controller.setCallbackObject(callbackObject);
         }
 
         /// <summary>

@@ -50,8 +50,8 @@ namespace JALBENO.UI
             Assignment assignment = new Assignment();
             assignment.Entity = entity;
             assignment.Locked = false;
-            assignment.Type = Assignment.AssignemtType.Required;
-            assignment.Role = Assignment.AssignemtRole.Administrator;
+            assignment.Type = Assignment.AssignmentType.Required;
+            assignment.Role = Assignment.AssignmentRole.Administrator;
             this.listBoxAuthors.Items.Add(assignment);
          }
       }

@@ -43,9 +43,9 @@ namespace JALBENO.UI
          this.listBoxRequired.Items.Clear();
          // Assignments are split purely by Type. An assignment of any other type appears in
          // neither list and is therefore left out of Result.
-         this.listBoxRequired.Items.AddRange(reviewerList.FindAll(o => o.Type == Assignment.AssignemtType.Required).ToArray());
+         this.listBoxRequired.Items.AddRange(reviewerList.FindAll(o => o.Type == Assignment.AssignmentType.Required).ToArray());
          this.listBoxOptional.Items.Clear();
-         this.listBoxOptional.Items.AddRange(reviewerList.FindAll(o => o.Type == Assignment.AssignemtType.Optional).ToArray());
+         this.listBoxOptional.Items.AddRange(reviewerList.FindAll(o => o.Type == Assignment.AssignmentType.Optional).ToArray());
 
          // [BEGIN] Construct the context menu for the available 'To Be Added' and assigned 'Assignments' listboxes
          ContextMenuStrip cms = new ContextMenuStrip();
@@ -127,7 +127,7 @@ namespace JALBENO.UI
                   foreach (Assignment a in promote)
                   {
                      this.listBoxOptional.Items.Remove(a);
-                     a.Type = Assignment.AssignemtType.Required;
+                     a.Type = Assignment.AssignmentType.Required;
                      this.listBoxRequired.Items.Add(a);
                   }
                }
@@ -140,8 +140,8 @@ namespace JALBENO.UI
             Assignment assignment = new Assignment();
             assignment.Entity = entity;
             assignment.Locked = false;
-            assignment.Type = Assignment.AssignemtType.Required;
-            assignment.Role = Assignment.AssignemtRole.Reviewer;
+            assignment.Type = Assignment.AssignmentType.Required;
+            assignment.Role = Assignment.AssignmentRole.Reviewer;
             this.listBoxRequired.Items.Add(assignment);
          }
       }
@@ -186,8 +186,8 @@ namespace JALBENO.UI
             assignment.Locked = false;
             // Every entry starts out optional and is promoted only after the whole selection has
             // been added, so the notice lists every affected user at once.
-            assignment.Type = Assignment.AssignemtType.Optional;
-            assignment.Role = Assignment.AssignemtRole.Reviewer;
+            assignment.Type = Assignment.AssignmentType.Optional;
+            assignment.Role = Assignment.AssignmentRole.Reviewer;
             this.listBoxOptional.Items.Add(assignment);
 
             // See if this is a user.  If it is, and any of its groups are already assigned as required 
@@ -238,7 +238,7 @@ namespace JALBENO.UI
             foreach (Assignment a in promote)
             {
                this.listBoxOptional.Items.Remove(a);
-               a.Type = Assignment.AssignemtType.Required;
+               a.Type = Assignment.AssignmentType.Required;
                this.listBoxRequired.Items.Add(a);
             }
          }

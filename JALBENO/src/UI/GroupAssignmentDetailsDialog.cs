@@ -14,7 +14,7 @@ namespace JALBENO.UI
             // Administrators show only the role; others show type and role, e.g. "Required
             // Reviewer". The administrator text keeps a leading space.
             initMainPanel("Group:", assignment.Entity.Id,
-                "Role:", (assignment.Role == Assignment.AssignemtRole.Administrator ? string.Empty : ((Assignment.AssignemtType)assignment.Type).ToString()) + " " + assignment.Role.ToString());
+                "Role:", (assignment.Role == Assignment.AssignmentRole.Administrator ? string.Empty : assignment.Type.ToString()) + " " + assignment.Role.ToString());
 
             // A missing assigner or a zero timestamp is shown as "-".
             initOptionalPanel("Assigned by:", String.IsNullOrEmpty(assignment.AssignedBy) ? "-" : assignment.AssignedBy,

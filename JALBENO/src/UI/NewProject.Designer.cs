@@ -130,23 +130,23 @@ namespace JALBENO.UI
 
         private void updateAuthorsInfo()
         {
-            List<JALBENO.Connector.Assignment> assignments = Project.Assignments.FindAll( o => o.Role == JALBENO.Connector.Assignment.AssignemtRole.Administrator );
+            List<JALBENO.Connector.Assignment> assignments = Project.Assignments.FindAll( o => o.Role == JALBENO.Connector.Assignment.AssignmentRole.Administrator );
 
-            string authorsString = Controller.convertAssignmetsToString( assignments, ", " );
+            string authorsString = Controller.convertAssignmentsToString( assignments, ", " );
             labelAuthorsList.Text = ( authorsString.Length > 35 ) ? authorsString.Substring( 0, 35 ) + "..." : authorsString;
             toolTip1.SetToolTip( labelAuthorsList, authorsString );
         }
 
         private void updateReviewersInfo()
         {
-            List<JALBENO.Connector.Assignment> reviewers = Project.Assignments.FindAll( o => o.Role == JALBENO.Connector.Assignment.AssignemtRole.Reviewer && o.Type == JALBENO.Connector.Assignment.AssignemtType.Required );
-            string reqReviewersString = Controller.convertAssignmetsToString( reviewers, ", " );
+            List<JALBENO.Connector.Assignment> reviewers = Project.Assignments.FindAll( o => o.Role == JALBENO.Connector.Assignment.AssignmentRole.Reviewer && o.Type == JALBENO.Connector.Assignment.AssignmentType.Required );
+            string reqReviewersString = Controller.convertAssignmentsToString( reviewers, ", " );
             string reqReviewersStringShort = ( reqReviewersString.Length > 70 )
                 ? reqReviewersString.Substring( 0, 70 ) + "..."
                 : reqReviewersString;
 
-            List<JALBENO.Connector.Assignment> optReviewers = Project.Assignments.FindAll( o => o.Role == JALBENO.Connector.Assignment.AssignemtRole.Reviewer && o.Type == JALBENO.Connector.Assignment.AssignemtType.Optional );
-            string optReviewersString = Controller.convertAssignmetsToString( optReviewers, ", " );
+            List<JALBENO.Connector.Assignment> optReviewers = Project.Assignments.FindAll( o => o.Role == JALBENO.Connector.Assignment.AssignmentRole.Reviewer && o.Type == JALBENO.Connector.Assignment.AssignmentType.Optional );
+            string optReviewersString = Controller.convertAssignmentsToString( optReviewers, ", " );
             string optReviewersStringShort = ( optReviewersString.Length > 70 )
                 ? optReviewersString.Substring( 0, 70 ) + "..."
                 : optReviewersString;

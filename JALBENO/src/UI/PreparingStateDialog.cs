@@ -128,8 +128,8 @@ namespace JALBENO.UI
 
         private void updateAuthorsInfo()
         {
-            var list = Project.Assignments.FindAll(o => o.Role == Assignment.AssignemtRole.Administrator);
-            var str = Controller.convertAssignmetsToString(list, ", ");
+            var list = Project.Assignments.FindAll(o => o.Role == Assignment.AssignmentRole.Administrator);
+            var str = Controller.convertAssignmentsToString(list, ", ");
 
             // Authors are the assignments with the Administrator role. The label keeps 35
             // characters and the tooltip holds the full list.
@@ -139,16 +139,16 @@ namespace JALBENO.UI
 
         private void updateReviewersInfo()
         {
-            var list = Project.Assignments.FindAll(o => o.Role == Assignment.AssignemtRole.Reviewer
-                                                        && o.Type == Assignment.AssignemtType.Required);
-            var requiredStr = Controller.convertAssignmetsToString(list, ", ");
+            var list = Project.Assignments.FindAll(o => o.Role == Assignment.AssignmentRole.Reviewer
+                                                        && o.Type == Assignment.AssignmentType.Required);
+            var requiredStr = Controller.convertAssignmentsToString(list, ", ");
             var requiredStrTruncated = requiredStr.Length > 70
                                            ? requiredStr.Substring(0, 70) + "..."
                                            : requiredStr;
 
-            var list2 = Project.Assignments.FindAll(o => o.Role == Assignment.AssignemtRole.Reviewer
-                                                         && o.Type == Assignment.AssignemtType.Optional);
-            var optionalStr = Controller.convertAssignmetsToString(list2, ", ");
+            var list2 = Project.Assignments.FindAll(o => o.Role == Assignment.AssignmentRole.Reviewer
+                                                         && o.Type == Assignment.AssignmentType.Optional);
+            var optionalStr = Controller.convertAssignmentsToString(list2, ", ");
             var optionalStrTruncated = optionalStr.Length > 70
                                            ? optionalStr.Substring(0, 70) + "..."
                                            : optionalStr;

@@ -90,10 +90,10 @@ namespace JALBENO.UI
         {
             List<Assignment> administrators = Project.Assignments.FindAll(delegate(Assignment o)
             {
-                return o.Role == Assignment.AssignemtRole.Administrator;
+                return o.Role == Assignment.AssignmentRole.Administrator;
             });
 
-            string authors = Controller.convertAssignmetsToString(administrators, ", " );
+            string authors = Controller.convertAssignmentsToString(administrators, ", " );
 
             // Truncated to 40 characters so the single-line label fits; the tooltip holds the full
             // list.
@@ -105,20 +105,20 @@ namespace JALBENO.UI
         {
             List<Assignment> requiredReviewers = Project.Assignments.FindAll(delegate(Assignment o)
             {
-                return o.Role == Assignment.AssignemtRole.Reviewer &&
-                    o.Type == Assignment.AssignemtType.Required;
+                return o.Role == Assignment.AssignmentRole.Reviewer &&
+                    o.Type == Assignment.AssignmentType.Required;
             });
-            string rReviewers = Controller.convertAssignmetsToString(requiredReviewers, ", " );
+            string rReviewers = Controller.convertAssignmentsToString(requiredReviewers, ", " );
             // Each reviewer group is cut at 80 characters for the label; the tooltip below uses
             // the untruncated strings.
             string required = rReviewers.Length > 80 ? rReviewers.Substring(0, 80) + "..." : rReviewers;
 
             List<Assignment> optionalReviewers = Project.Assignments.FindAll(delegate(Assignment o)
             {
-                return o.Role == Assignment.AssignemtRole.Reviewer &&
-                    o.Type == Assignment.AssignemtType.Optional;
+                return o.Role == Assignment.AssignmentRole.Reviewer &&
+                    o.Type == Assignment.AssignmentType.Optional;
             });
-            string oReviewers = Controller.convertAssignmetsToString(optionalReviewers, ", " );
+            string oReviewers = Controller.convertAssignmentsToString(optionalReviewers, ", " );
             string optional = oReviewers.Length > 80 ? oReviewers.Substring(0, 80) + "..." : oReviewers;
 
             labelReviewersList.Text =

@@ -141,7 +141,7 @@ namespace JALBENO.UI {
 
             this.Cursor = Cursors.WaitCursor;
 
-            bool ret = Controller.udpatePublication ( this.CurrentProject, this.UpdateNavigationalDoc, this );
+            bool ret = Controller.updatePublication ( this.CurrentProject, this.UpdateNavigationalDoc, this );
 
             // On failure the dialog stays open with its values, so the user can retry or cancel.
             // Project files are saved only after a successful update.

@@ -13,11 +13,11 @@ namespace JALBENO.UI
 		internal UserAssignmentDetailsDialog(Assignment assignment, Controller ctrl)
 			: base("User Assignment Details")
 		{
-			// A role of 0 shows as "Author" with no type prefix; other roles show as type, space,
+			// The Administrator role shows as "Author" with no type prefix; other roles show as type, space,
 			// role name.
 			initMainPanel("User:", (assignment.Entity as User).FullName,
-				"Role:", ((int) assignment.Role == 0 ? string.Empty : assignment.Type + " ") +
-						((int) assignment.Role == 0 ? "Author" : assignment.Role.ToString()));
+				"Role:", (assignment.Role == Assignment.AssignmentRole.Administrator ? string.Empty : assignment.Type + " ") +
+						(assignment.Role == Assignment.AssignmentRole.Administrator ? "Author" : assignment.Role.ToString()));
 
 			// Empty assigner and a zero timestamp both show as "-".
 			initOptionalPanel("Assigned by:", string.IsNullOrEmpty(assignment.AssignedBy) ? "-" : assignment.AssignedBy,
