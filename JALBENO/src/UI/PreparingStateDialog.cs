@@ -108,12 +108,12 @@ namespace JALBENO.UI
             toolTip1.SetToolTip(labelDocName, tt);
 
             {
-                var num = "Reviewable documents:";
+                var reviewableToolTip = "Reviewable documents:";
 
                 var k = 1;
                 foreach (var item in Project.Documents)
                 {
-                    num += "\n  " + k++ + ". " + item.Title;
+                    reviewableToolTip += "\n  " + k++ + ". " + item.Title;
                 }
 
                 // Writes the count back to the project, so opening this dialog changes
@@ -122,7 +122,7 @@ namespace JALBENO.UI
                 // list is empty.
                 Project.TotalCycleDocuments = k - 1;
                 labelNumberOfTopicsValue.Text = Project.TotalCycleDocuments.ToString();
-                toolTip1.SetToolTip(labelNumberOfTopicsValue, num);
+                toolTip1.SetToolTip(labelNumberOfTopicsValue, reviewableToolTip);
             }
         }
 
@@ -139,16 +139,16 @@ namespace JALBENO.UI
 
         private void updateReviewersInfo()
         {
-            var list = Project.Assignments.FindAll(o => o.Role == Assignment.AssignmentRole.Reviewer
+            var requiredReviewers = Project.Assignments.FindAll(o => o.Role == Assignment.AssignmentRole.Reviewer
                                                         && o.Type == Assignment.AssignmentType.Required);
-            var requiredStr = Controller.convertAssignmentsToString(list, ", ");
+            var requiredStr = Controller.convertAssignmentsToString(requiredReviewers, ", ");
             var requiredStrTruncated = requiredStr.Length > 70
                                            ? requiredStr.Substring(0, 70) + "..."
                                            : requiredStr;
 
-            var list2 = Project.Assignments.FindAll(o => o.Role == Assignment.AssignmentRole.Reviewer
+            var optionalReviewers = Project.Assignments.FindAll(o => o.Role == Assignment.AssignmentRole.Reviewer
                                                          && o.Type == Assignment.AssignmentType.Optional);
-            var optionalStr = Controller.convertAssignmentsToString(list2, ", ");
+            var optionalStr = Controller.convertAssignmentsToString(optionalReviewers, ", ");
             var optionalStrTruncated = optionalStr.Length > 70
                                            ? optionalStr.Substring(0, 70) + "..."
                                            : optionalStr;
@@ -168,7 +168,7 @@ namespace JALBENO.UI
             toolTip1.SetToolTip(labelReviewersList, tooltip);
             // The counts come from the full lists, not from the cut text, e.g. "3 + 1" means three
             // required and one optional reviewer.
-            labelReviewersNumber.Text = list.Count + " + " + list2.Count;
+            labelReviewersNumber.Text = requiredReviewers.Count + " + " + optionalReviewers.Count;
         }
 
         private void buttonChangeAuthors_Click(Object sender, EventArgs e)
@@ -218,10 +218,10 @@ namespace JALBENO.UI
         /// </summary>
         private void textBox_Enter(Object sender, EventArgs e)
         {
-            var i = sender as TextBox;
-            if (i != null)
+            var textBox = sender as TextBox;
+            if (textBox != null)
             {
-                i.SelectAll();
+                textBox.SelectAll();
             }
         }
 

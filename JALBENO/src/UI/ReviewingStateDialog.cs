@@ -50,23 +50,23 @@ namespace JALBENO.UI
             if( Project.MainDocuments.Count > 1 ) {
                 labelDoc.Text = "Main documents:";
             }
-            string title0 = null;
-            string title = string.Empty;
+            string docNames = null;
+            string docsToolTip = string.Empty;
             int c = 1;
             foreach (Document d in Project.MainDocuments)
             {
-                // title0 joins titles with ", " for the label, e.g. "A, B", while title builds one
-                // line per document as "1. A [path]".
-                title0 = string.IsNullOrEmpty(title0) ? d.Title : title0 + ", " + d.Title;
-                title += (string.IsNullOrEmpty(title) ? string.Empty : "\n") + c++ + ". " + d.Title + " [" + d.FullLocalName + "]";
+                // docNames joins titles with ", " for the label, e.g. "A, B", while docsToolTip
+                // builds one line per document as "1. A [path]".
+                docNames = string.IsNullOrEmpty(docNames) ? d.Title : docNames + ", " + d.Title;
+                docsToolTip += (string.IsNullOrEmpty(docsToolTip) ? string.Empty : "\n") + c++ + ". " + d.Title + " [" + d.FullLocalName + "]";
             }
             // Only the label text is cut at 45 characters plus "..."; the tooltip set below keeps
             // the full numbered list.
-            if( title0.Length > 45 ) {
-                title0 = title0.Substring(0, 45) + "...";
+            if( docNames.Length > 45 ) {
+                docNames = docNames.Substring(0, 45) + "...";
             }
-            labelDocName.Text = title0;
-            toolTip1.SetToolTip(labelDocName, title );
+            labelDocName.Text = docNames;
+            toolTip1.SetToolTip(labelDocName, docsToolTip );
             String tocs = "Reviewable documents:";
             c = 1;
             foreach (Document d in Project.Documents)

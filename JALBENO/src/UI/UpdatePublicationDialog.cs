@@ -75,34 +75,34 @@ namespace JALBENO.UI {
                 this.labelDoc.Text = "Main documents:";
             }
 
-            string leftSidedString = string.Empty;
-            string leftSidedToolTip = string.Empty;
+            string docNames = string.Empty;
+            string docsToolTip = string.Empty;
             int i = 1;
             foreach ( Document v in CurrentProject.MainDocuments ) {
-                leftSidedString = string.IsNullOrEmpty( leftSidedString ) ? v.Title : leftSidedString + ", " + v.Title;
+                docNames = string.IsNullOrEmpty( docNames ) ? v.Title : docNames + ", " + v.Title;
                 // Numbered lines, one per main document. CMS projects show the document name and
                 // local projects the full local path.
-                leftSidedToolTip += ( string.IsNullOrEmpty( leftSidedToolTip ) ? string.Empty : "\n" ) + i++ + ". " + v.Title + " [" + ( CurrentProject.FromCMS ? v.Name : v.FullLocalName ) + "]";
+                docsToolTip += ( string.IsNullOrEmpty( docsToolTip ) ? string.Empty : "\n" ) + i++ + ". " + v.Title + " [" + ( CurrentProject.FromCMS ? v.Name : v.FullLocalName ) + "]";
             }
             // Only the label text is cut to 45 characters plus "..."; the tooltip keeps every full
             // title.
-            if ( leftSidedString.Length > 45 ) {
-                leftSidedString = leftSidedString.Substring( 0, 45 ) + "...";
+            if ( docNames.Length > 45 ) {
+                docNames = docNames.Substring( 0, 45 ) + "...";
             }
             
-            this.labelDocName.Text = leftSidedString;
-            toolTip1.SetToolTip( labelDocName, leftSidedToolTip );
+            this.labelDocName.Text = docNames;
+            toolTip1.SetToolTip( labelDocName, docsToolTip );
 
-            string rightSidedToolTip = "Reviewable documents:";
+            string reviewableToolTip = "Reviewable documents:";
             i = 1;
             foreach ( Document r in CurrentProject.Documents ) {
-                rightSidedToolTip += "\n  " + i++ + ". " + r.Title;
+                reviewableToolTip += "\n  " + i++ + ". " + r.Title;
             }
             // Number of the last entry written, so the total is i - 1. With three documents i ends
             // at 4 and the total is 3; with none it stays 1 and the total is 0.
             CurrentProject.TotalCycleDocuments = i - 1;
             this.labelNumberOfTopicsValue.Text = CurrentProject.TotalCycleDocuments.ToString();
-            toolTip1.SetToolTip( labelNumberOfTopicsValue, rightSidedToolTip );
+            toolTip1.SetToolTip( labelNumberOfTopicsValue, reviewableToolTip );
         }
         #endregion
 
