@@ -28,14 +28,9 @@ namespace JALBENO.Connector
                 {
                     List<User> users = this.DataProvider.getUsers();
                     List<Assignment> listAssignment = prj.Assignments.FindAll(o => o.Role == Assignment.AssignmentRole.Administrator);
-                    using (List<Assignment>.Enumerator enumerator = listAssignment.GetEnumerator())
+                    foreach (Assignment author in listAssignment)
                     {
-                       
-                        while (enumerator.MoveNext())
-                        {
-                            Assignment author = enumerator.Current;
-                            users.RemoveAll(o => o.Id == author.Entity.Id);
-                        }
+                        users.RemoveAll(o => o.Id == author.Entity.Id);
                     }
                     ChangeAuthors authors = new ChangeAuthors(users, listAssignment, this);
                     authors.ShowDialog(owner);
@@ -71,24 +66,14 @@ namespace JALBENO.Connector
                     entities.AddRange(users.ToArray());
                     entities.AddRange(groups.ToArray());
                     List<Assignment> listReviewer = prj.Assignments.FindAll(o => o.Role == Assignment.AssignmentRole.Reviewer);
-                    using (List<Assignment>.Enumerator enumerator = listReviewer.GetEnumerator())
+                    foreach (Assignment reviewer in listReviewer)
                     {
-                      
-                        while (enumerator.MoveNext())
-                        {
-                            Assignment reviewer = enumerator.Current;
-                            entities.RemoveAll(o => o.Id == reviewer.Entity.Id);
-                        }
+                        entities.RemoveAll(o => o.Id == reviewer.Entity.Id);
                     }
                     List<Assignment> listAuthors = prj.Assignments.FindAll(o => o.Role == Assignment.AssignmentRole.Administrator);
-                    using (List<Assignment>.Enumerator enumerator = listAuthors.GetEnumerator())
+                    foreach (Assignment author in listAuthors)
                     {
-                       
-                        while (enumerator.MoveNext())
-                        {
-                            Assignment author = enumerator.Current;
-                            entities.RemoveAll(o => o.Id == author.Entity.Id);
-                        }
+                        entities.RemoveAll(o => o.Id == author.Entity.Id);
                     }
                     ChangeParticipants participants = new ChangeParticipants(prj, entities, listReviewer, this);
                     participants.ShowDialog(owner);
@@ -125,7 +110,7 @@ namespace JALBENO.Connector
 
         private Manifest createManifest(Project prj, Document doc, bool withContext, out string[] savedFiles, out int status)
         {
-            Manifest manifest;
+            Manifest manifest = null;
             using (Log log = new Log("Creating the manifest..."))
             {
                 string projectTempFolder = this.getProjectTempFolder(prj);
@@ -136,29 +121,27 @@ namespace JALBENO.Connector
                 }
                 savedFiles = null;
                 status = 0;
-                bool flag = this.canProduceDocumentManifest(doc);
-                if (flag)
+                bool manifestProduced = this.canProduceDocumentManifest(doc);
+                if (manifestProduced)
                 {
                     string produceLog = string.Empty;
-                    flag = withContext ? this.callbackProduceManifest(doc.FullLocalName, manifestFileName, doc.Context.Object, prj.CheckoutMode, out savedFiles, out produceLog, out status) : this.callbackProduceManifestWithoutContext(doc.FullLocalName, manifestFileName, doc.CRInstanceId, doc.CRResourceId, prj.CheckoutMode, doc.ReviewingType, out savedFiles, out produceLog, out status);
-                    if (flag && !string.IsNullOrEmpty(produceLog))
+                    manifestProduced = withContext ? this.callbackProduceManifest(doc.FullLocalName, manifestFileName, doc.Context.Object, prj.CheckoutMode, out savedFiles, out produceLog, out status) : this.callbackProduceManifestWithoutContext(doc.FullLocalName, manifestFileName, doc.CRInstanceId, doc.CRResourceId, prj.CheckoutMode, doc.ReviewingType, out savedFiles, out produceLog, out status);
+                    if (manifestProduced && !string.IsNullOrEmpty(produceLog))
                     {
                         log.add(new JALBENO.Common.ConnectorException(-1211, "Produce manifest status: " + status));
                         log.add(new JALBENO.Common.ConnectorException(-1211, "Produce manifest log:"));
                         log.add(new JALBENO.Common.ConnectorException(-1211, produceLog));
                     }
                 }
-                if (!flag)
+                if (!manifestProduced)
                 {
                     this.makeManifest(doc, manifestFileName);
                 }
-                Manifest manifest2 = null;
                 if (File.Exists(manifestFileName))
                 {
-                    manifest2 = new Manifest(manifestFileName);
-                    manifest2.OnTheFly = !flag || prj.ReviewingType.Equals("Legacy", StringComparison.CurrentCultureIgnoreCase);
+                    manifest = new Manifest(manifestFileName);
+                    manifest.OnTheFly = !manifestProduced || prj.ReviewingType.Equals("Legacy", StringComparison.CurrentCultureIgnoreCase);
                 }
-                manifest = manifest2;
             }
             return manifest;
         }
@@ -173,7 +156,7 @@ namespace JALBENO.Connector
                     string[] manifestProducedFileArray = null;
                     int status = 0;
                     Manifest manifest = this.createManifest(prj, doc, true, out manifestProducedFileArray, out status);
-                    if ((status == 2) && (prj.CheckoutMode == 0))
+                    if ((status == 2) && (prj.CheckoutMode == (int)Project.SendForReviewMode.CompletePublication))
                     {
                         ReviewerConnector.showError(new JALBENO.Common.ConnectorException(-1212, "Could not checkout the publication because one or more documents are locked by others. Project creation aborted."), owner);
                         return false;
@@ -214,10 +197,8 @@ namespace JALBENO.Connector
                         this.uploadFiles(prj, doc, manifest, null, false);
                         if (manifestProducedFileArray != null)
                         {
-                            Array array = manifestProducedFileArray;
-                            for (int i = 0; i < array.Length; i++)
+                            foreach (string docFullName in manifestProducedFileArray)
                             {
-                                string docFullName = (string) array.GetValue(i);
                                 this.callbackCleanPreProcessForReviewer(docFullName);
                             }
                         }
@@ -248,53 +229,53 @@ namespace JALBENO.Connector
         private void makeManifest(Document doc, string manifestFileName)
         {
             TextWriter writer = new StreamWriter(manifestFileName);
-            XmlTextWriter writer2 = new XmlTextWriter(writer);
-            writer2.WriteStartDocument();
-            writer2.WriteStartElement("root");
+            XmlTextWriter xmlWriter = new XmlTextWriter(writer);
+            xmlWriter.WriteStartDocument();
+            xmlWriter.WriteStartElement("root");
             if (doc != null)
             {
-                writer2.WriteStartElement("item");
-                writer2.WriteStartElement("CRInstanceId");
-                writer2.WriteValue((doc.CRInstanceId != null) ? doc.CRInstanceId : string.Empty);
-                writer2.WriteEndElement();
-                writer2.WriteStartElement("ResourceId");
-                writer2.WriteValue((doc.CRResourceId != null) ? doc.CRResourceId : string.Empty);
-                writer2.WriteEndElement();
-                writer2.WriteStartElement("docId");
-                writer2.WriteValue((doc.Id != null) ? doc.Id : string.Empty);
-                writer2.WriteEndElement();
-                writer2.WriteStartElement("docTitle");
-                writer2.WriteValue((doc.Title != null) ? doc.Title : string.Empty);
-                writer2.WriteEndElement();
-                writer2.WriteStartElement("filename");
-                writer2.WriteValue((doc.Name != null) ? doc.Name : string.Empty);
-                writer2.WriteEndElement();
-                writer2.WriteStartElement("absPath");
-                writer2.WriteValue(doc.LocalPath + @"\");
-                writer2.WriteEndElement();
-                writer2.WriteStartElement("timestamp");
-                writer2.WriteValue(string.Empty);
-                writer2.WriteEndElement();
-                writer2.WriteStartElement("filesize");
-                writer2.WriteValue(string.Empty);
-                writer2.WriteEndElement();
-                writer2.WriteStartElement("checksum");
-                writer2.WriteValue(string.Empty);
-                writer2.WriteEndElement();
-                writer2.WriteStartElement("refMode");
-                writer2.WriteValue("n");
-                writer2.WriteEndElement();
-                writer2.WriteStartElement("docType");
-                writer2.WriteValue(doc.ReviewingType);
-                writer2.WriteEndElement();
-                writer2.WriteStartElement("reviewable");
-                writer2.WriteValue(true);
-                writer2.WriteEndElement();
-                writer2.WriteEndElement();
+                xmlWriter.WriteStartElement("item");
+                xmlWriter.WriteStartElement("CRInstanceId");
+                xmlWriter.WriteValue((doc.CRInstanceId != null) ? doc.CRInstanceId : string.Empty);
+                xmlWriter.WriteEndElement();
+                xmlWriter.WriteStartElement("ResourceId");
+                xmlWriter.WriteValue((doc.CRResourceId != null) ? doc.CRResourceId : string.Empty);
+                xmlWriter.WriteEndElement();
+                xmlWriter.WriteStartElement("docId");
+                xmlWriter.WriteValue((doc.Id != null) ? doc.Id : string.Empty);
+                xmlWriter.WriteEndElement();
+                xmlWriter.WriteStartElement("docTitle");
+                xmlWriter.WriteValue((doc.Title != null) ? doc.Title : string.Empty);
+                xmlWriter.WriteEndElement();
+                xmlWriter.WriteStartElement("filename");
+                xmlWriter.WriteValue((doc.Name != null) ? doc.Name : string.Empty);
+                xmlWriter.WriteEndElement();
+                xmlWriter.WriteStartElement("absPath");
+                xmlWriter.WriteValue(doc.LocalPath + @"\");
+                xmlWriter.WriteEndElement();
+                xmlWriter.WriteStartElement("timestamp");
+                xmlWriter.WriteValue(string.Empty);
+                xmlWriter.WriteEndElement();
+                xmlWriter.WriteStartElement("filesize");
+                xmlWriter.WriteValue(string.Empty);
+                xmlWriter.WriteEndElement();
+                xmlWriter.WriteStartElement("checksum");
+                xmlWriter.WriteValue(string.Empty);
+                xmlWriter.WriteEndElement();
+                xmlWriter.WriteStartElement("refMode");
+                xmlWriter.WriteValue("n");
+                xmlWriter.WriteEndElement();
+                xmlWriter.WriteStartElement("docType");
+                xmlWriter.WriteValue(doc.ReviewingType);
+                xmlWriter.WriteEndElement();
+                xmlWriter.WriteStartElement("reviewable");
+                xmlWriter.WriteValue(true);
+                xmlWriter.WriteEndElement();
+                xmlWriter.WriteEndElement();
             }
-            writer2.WriteEndElement();
-            writer2.WriteEndDocument();
-            writer2.Flush();
+            xmlWriter.WriteEndElement();
+            xmlWriter.WriteEndDocument();
+            xmlWriter.Flush();
             writer.Close();
         }
 
@@ -306,8 +287,7 @@ namespace JALBENO.Connector
             {
                 if (!File.Exists(doc.FullLocalName))
                 {
-                    DialogResult result1 = MessageBox.Show(owner, "The main document '" + doc.Title + "' was not found at its original location:\n'" + doc.FullLocalName + "'\n\nDo you want to manually choose a new location?\nChoosing \"No\" will exclude this document from the project.", "Document Not Found", MessageBoxButtons.YesNo);
-                    if (result1 != DialogResult.Yes)
+                    if (MessageBox.Show(owner, "The main document '" + doc.Title + "' was not found at its original location:\n'" + doc.FullLocalName + "'\n\nDo you want to manually choose a new location?\nChoosing \"No\" will exclude this document from the project.", "Document Not Found", MessageBoxButtons.YesNo) != DialogResult.Yes)
                     {
                         log.add("File '" + doc.Name + "' was excluded from the project.");
                         return false;
@@ -319,8 +299,7 @@ namespace JALBENO.Connector
                     dialog.Multiselect = false;
                     dialog.FilterIndex = 1;
                     dialog.RestoreDirectory = true;
-                    DialogResult result = dialog.ShowDialog();
-                    if (result != DialogResult.OK)
+                    if (dialog.ShowDialog() != DialogResult.OK)
                     {
                         log.add("File chooser cancelled by user.");
                         log.add("File '" + doc.Name + "' was excluded from the project.");
@@ -386,7 +365,7 @@ namespace JALBENO.Connector
                         {
                             mainFileOldTempList.AddRange(produceManifestOut);
                         }
-                        if ((status == 2) && (prj.CheckoutMode == 0))
+                        if ((status == 2) && (prj.CheckoutMode == (int)Project.SendForReviewMode.CompletePublication))
                         {
                             log.add(new JALBENO.Common.ConnectorException(-1215, "Main document: '" + mainDoc.Name + "'"));
                             log.add(new JALBENO.Common.ConnectorException(-1215, "Could not checkout the publication because one or more documents are locked by others."));
@@ -504,10 +483,10 @@ namespace JALBENO.Connector
                     prjNameForFileName = prjNameForFileName.Replace(invalidChar.ToString(), "_");
                 }
                 string tempLocation = this.getProjectTempFolder(prj);
-                string outputMapFullName = tempLocation + @"\" + prjNameForFileName;
-                if (File.Exists(outputMapFullName))
+                string pdfFullName = tempLocation + @"\" + prjNameForFileName;
+                if (File.Exists(pdfFullName))
                 {
-                    File.Delete(outputMapFullName);
+                    File.Delete(pdfFullName);
                 }
                 string manifestFullName = tempLocation + @"\pdf_manifest.xml";
                 string serverHost = this.Connector.CurrentServer.Host;
@@ -523,11 +502,11 @@ namespace JALBENO.Connector
                 int pdfStatus = -2;
                 if (doc.Context != null)
                 {
-                    pdfStatus = this.callbackProducePDF(doc.FullLocalName, manifestFullName, outputMapFullName, this.Connector.CurrentServer.Url, doc.Context.Object, out error);
+                    pdfStatus = this.callbackProducePDF(doc.FullLocalName, manifestFullName, pdfFullName, this.Connector.CurrentServer.Url, doc.Context.Object, out error);
                 }
                 else
                 {
-                    pdfStatus = this.callbackProducePDFWithoutContext(doc.FullLocalName, manifestFullName, outputMapFullName, this.Connector.CurrentServer.Url, doc.CRInstanceId, doc.CRResourceId, out error);
+                    pdfStatus = this.callbackProducePDFWithoutContext(doc.FullLocalName, manifestFullName, pdfFullName, this.Connector.CurrentServer.Url, doc.CRInstanceId, doc.CRResourceId, out error);
                 }
                 switch (pdfStatus)
                 {
@@ -553,7 +532,7 @@ namespace JALBENO.Connector
                 }
                 Document pdfDoc = new Document
                 {
-                    FullName = outputMapFullName,
+                    FullName = pdfFullName,
                     Type = Document.Types.Pdf,
                     ReviewingType = "PDF",
                     Reviewable = false,
@@ -786,8 +765,7 @@ namespace JALBENO.Connector
                 reference = reference.Substring(3);
                 parentPath = parentPath.Substring(0, parentPath.LastIndexOf(@"\"));
             }
-            string path = parentPath + @"\" + reference;
-            return path;
+            return parentPath + @"\" + reference;
         }
 
         
@@ -819,8 +797,7 @@ namespace JALBENO.Connector
 
         private string getProjectPackageName(Project prj)
         {
-            string packageName = "package_c" + prj.CycleNumber + ".zip";
-            return packageName;
+            return "package_c" + prj.CycleNumber + ".zip";
         }
 
         private string getProjectErrorFolder(Project prj)
@@ -857,8 +834,7 @@ namespace JALBENO.Connector
             {
                 prjNameForFileName = prjNameForFileName.Replace(invalidChar.ToString(), "_");
             }
-            string errorFolder = Path.convertToLocal(JALBENO.Operations.App.Settings.Project.DefaultErrorFolder.value) + @"\" + prjNameForFileName + " [" + prj.Id + @"]\Cycle " + prj.CycleNumber;
-            return errorFolder;
+            return Path.convertToLocal(JALBENO.Operations.App.Settings.Project.DefaultErrorFolder.value) + @"\" + prjNameForFileName + " [" + prj.Id + @"]\Cycle " + prj.CycleNumber;
         }
 
         private void downloadProject(Project prj, bool overwriteFiles)
@@ -1051,7 +1027,7 @@ namespace JALBENO.Connector
                     string[] manifestProducedFileArray = null;
                     int status = 0;
                     Manifest newManifest = this.createManifest(prj, doc, doc.Context != null, out manifestProducedFileArray, out status);
-                    if ((status == 2) && (prj.CheckoutMode == 0))
+                    if ((status == 2) && (prj.CheckoutMode == (int)Project.SendForReviewMode.CompletePublication))
                     {
                         ReviewerConnector.showError(new JALBENO.Common.ConnectorException(-1230, "Could not checkout '" + doc.Name + "' because it is locked by someone else. Operation aborted."), owner);
                         return false;
@@ -1117,10 +1093,8 @@ namespace JALBENO.Connector
                     }
                     if (manifestProducedFileArray != null)
                     {
-                        Array array = manifestProducedFileArray;
-                        for (int i = 0; i < array.Length; i++)
+                        foreach (string docFullName in manifestProducedFileArray)
                         {
-                            string docFullName = (string) array.GetValue(i);
                             this.callbackCleanPreProcessForReviewer(docFullName);
                         }
                     }
@@ -1173,8 +1147,7 @@ namespace JALBENO.Connector
 
         internal void showHelp(Help.Topic helpTopic)
         {
-            string contextId = Help.getTopicPath(helpTopic);
-            this.callbackShowHelp(contextId);
+            this.callbackShowHelp(Help.getTopicPath(helpTopic));
         }
 
         private bool restoreProject(Project prj, Document doc, bool overwriteFiles, IWin32Window owner)
@@ -1329,12 +1302,12 @@ namespace JALBENO.Connector
                                         }
                                         dictArtifactFileFullName.Add(artifactsLocalPath + @"\" + lang.Name + @"\" + file.Name, fileFullName);
                                     }
-                                    foreach (DirectoryInfo tempInfo in lang.GetDirectories())
+                                    foreach (DirectoryInfo subFolder in lang.GetDirectories())
                                     {
-                                        foreach (FileInfo file in tempInfo.GetFiles())
+                                        foreach (FileInfo file in subFolder.GetFiles())
                                         {
-                                            string fileFullName = newDocFolderFullName + @"\" + lang.Name + @"\" + tempInfo.Name + @"\" + file.Name;
-                                            dictArtifactFileFullName.Add(artifactsLocalPath + @"\" + lang.Name + @"\" + tempInfo.Name + @"\" + file.Name, fileFullName);
+                                            string fileFullName = newDocFolderFullName + @"\" + lang.Name + @"\" + subFolder.Name + @"\" + file.Name;
+                                            dictArtifactFileFullName.Add(artifactsLocalPath + @"\" + lang.Name + @"\" + subFolder.Name + @"\" + file.Name, fileFullName);
                                         }
                                     }
 
@@ -1371,15 +1344,15 @@ namespace JALBENO.Connector
                                 log.add(new JALBENO.Common.ConnectorException(-1371, "Cannot find support document '" + item.FileName + "'" + "from manifest '" + restoreManifest.FileName + "'"));
                                 continue;
                             }
-                            string newDocFullName = newDoc.ReviewerId;
-                            string attachmentFullName = attachmentCacheFolder + @"\" + newDocFullName;
+                            string attachmentFileName = newDoc.ReviewerId;
+                            string attachmentFullName = attachmentCacheFolder + @"\" + attachmentFileName;
                             if (item.DstFilePath.StartsWith(this.getProjectErrorFolder(prj)))
                             {
-                                item.DstFilePath += newDocFullName;
+                                item.DstFilePath += attachmentFileName;
                             }
                             if (File.Exists(attachmentFullName))
                             {
-                                item.SrcFilePath = attachmentCacheFolder + @"\" + newDocFullName;
+                                item.SrcFilePath = attachmentCacheFolder + @"\" + attachmentFileName;
                                 item.DstOverwrite = (overwriteFiles || (!File.Exists(item.DstFilePath)));
                                 item.DstBackup = string.Empty;
                                 if (item.DstOverwrite && File.Exists(item.DstFilePath))
@@ -1401,15 +1374,15 @@ namespace JALBENO.Connector
                             log.add(new JALBENO.Common.ConnectorException(-1375, "Save error: Cannot restore file '" + item.FileName + "' to the original location. New location: '" + item.DstFilePath + "'"));
                         }
                     }
-                    foreach (string artifactFileSrcPath in dictArtifactFileFullName.Keys)
+                    foreach (string artifactFileDstPath in dictArtifactFileFullName.Keys)
                     {
-                        string artifactFileDstPath = dictArtifactFileFullName[artifactFileSrcPath];
-                        FileInfo artifactFileDstInfo = new FileInfo(artifactFileSrcPath);
+                        string artifactFileSrcPath = dictArtifactFileFullName[artifactFileDstPath];
+                        FileInfo artifactFileDstInfo = new FileInfo(artifactFileDstPath);
                         if (!artifactFileDstInfo.Directory.Exists)
                         {
                             artifactFileDstInfo.Directory.Create();
                         }
-                        File.Copy(artifactFileDstPath, artifactFileSrcPath, true);
+                        File.Copy(artifactFileSrcPath, artifactFileDstPath, true);
                     }
                     if (!prj.FromCMS)
                     {
@@ -1569,7 +1542,7 @@ namespace JALBENO.Connector
                         }
                         if (status == 2)
                         {
-                            if (prj.CheckoutMode == 0)
+                            if (prj.CheckoutMode == (int)Project.SendForReviewMode.CompletePublication)
                             {
                                 log.add(new JALBENO.Common.ConnectorException(-1215, "Failed to checkout main document '" + mainDoc.Name + "' because it is locked by others"));
                             }
@@ -1621,7 +1594,7 @@ namespace JALBENO.Connector
                             {
                                 mainFileOldTempList.AddRange(produceManifestOut);
                             }
-                            if ((status == 2) && (prj.CheckoutMode == 0))
+                            if ((status == 2) && (prj.CheckoutMode == (int)Project.SendForReviewMode.CompletePublication))
                             {
                                 log.add(new JALBENO.Common.ConnectorException(-1215, "Main document: '" + mainDoc.Name + "'"));
                                 log.add(new JALBENO.Common.ConnectorException(-1215, "Could not checkout the publication because one or more documents are locked by others."));
@@ -1846,30 +1819,30 @@ namespace JALBENO.Connector
 
         #region Callback methods
 
-        internal bool callbackProduceManifest(string docFullName, string manifestFullName, object docContextObject, int checkoutMode, out string[] savedFiles, out string log, out int status)
+        internal bool callbackProduceManifest(string docFullName, string manifestFullName, object docContextObject, int checkoutMode, out string[] savedFiles, out string produceLog, out int status)
         {
-            using (Log log2 = new Log("Producing manifest..."))
+            using (Log log = new Log("Producing manifest..."))
             {
                 savedFiles = null;
-                log = null;
+                produceLog = null;
                 status = -1;
                 if (this.oCallbacks == null)
                 {
-                    log2.add(new JALBENO.Common.ConnectorException(-1700, "Callback client not set"));
+                    log.add(new JALBENO.Common.ConnectorException(-1700, "Callback client not set"));
                     return false;
                 }
                 object[] args = new object[] { docFullName, manifestFullName, docContextObject, checkoutMode };
                 object returned = this.oCallbacks.GetType().InvokeMember("produceManifest", System.Reflection.BindingFlags.InvokeMethod, null, this.oCallbacks, args);
                 if (returned == null)
                 {
-                    log2.add("No manifest required");
+                    log.add("No manifest required");
                     return false;
                 }
                 try
                 {
                     Type classType = returned.GetType();
                     status = (int)classType.InvokeMember("status", System.Reflection.BindingFlags.GetProperty, null, returned, null);
-                    log = (string)classType.InvokeMember("log", System.Reflection.BindingFlags.GetProperty, null, returned, null);
+                    produceLog = (string)classType.InvokeMember("log", System.Reflection.BindingFlags.GetProperty, null, returned, null);
                     object files = classType.InvokeMember("files", System.Reflection.BindingFlags.GetProperty, null, returned, null);
                     List<string> filesList = new List<string>();
                     if (files != null)
@@ -1888,36 +1861,36 @@ namespace JALBENO.Connector
                 }
                 catch (Exception e)
                 {
-                    log2.add(new JALBENO.Common.ConnectorException(-1701, "Cannot produce document manifest: " + e.Message));
+                    log.add(new JALBENO.Common.ConnectorException(-1701, "Cannot produce document manifest: " + e.Message));
                 }
                 return false;
             }
         }
 
-        internal bool callbackProduceManifestWithoutContext(string docFullName, string manifestFullName, string crInstanceId, string cdResourceId, int checkoutMode, string reviewingType, out string[] savedFiles, out string log, out int status)
+        internal bool callbackProduceManifestWithoutContext(string docFullName, string manifestFullName, string crInstanceId, string crResourceId, int checkoutMode, string reviewingType, out string[] savedFiles, out string produceLog, out int status)
         {
-            using (Log log2 = new Log("Producing manifest without context..."))
+            using (Log log = new Log("Producing manifest without context..."))
             {
                 savedFiles = null;
-                log = null;
+                produceLog = null;
                 status = -1;
                 if (this.oCallbacks == null)
                 {
-                    log2.add(new JALBENO.Common.ConnectorException(-1710, "Callback client not set"));
+                    log.add(new JALBENO.Common.ConnectorException(-1710, "Callback client not set"));
                     return false;
                 }
-                object[] args = new object[] { docFullName, manifestFullName, crInstanceId, cdResourceId, checkoutMode, reviewingType };
+                object[] args = new object[] { docFullName, manifestFullName, crInstanceId, crResourceId, checkoutMode, reviewingType };
                 object returned = this.oCallbacks.GetType().InvokeMember("produceManifestWithoutContext", System.Reflection.BindingFlags.InvokeMethod, null, this.oCallbacks, args);
                 if (returned == null)
                 {
-                    log2.add("No manifest required");
+                    log.add("No manifest required");
                     return false;
                 }
                 try
                 {
                     Type classType = returned.GetType();
                     status = (int)classType.InvokeMember("status", System.Reflection.BindingFlags.GetProperty, null, returned, null);
-                    log = (string)classType.InvokeMember("log", System.Reflection.BindingFlags.GetProperty, null, returned, null);
+                    produceLog = (string)classType.InvokeMember("log", System.Reflection.BindingFlags.GetProperty, null, returned, null);
                     object files = classType.InvokeMember("files", System.Reflection.BindingFlags.GetProperty, null, returned, null);
                     List<string> filesList = new List<string>();
                     if (files != null)
@@ -1935,7 +1908,7 @@ namespace JALBENO.Connector
                 }
                 catch (Exception e)
                 {
-                    log2.add(new JALBENO.Common.ConnectorException(-1711, "Cannot produce document manifest: " + e.Message));
+                    log.add(new JALBENO.Common.ConnectorException(-1711, "Cannot produce document manifest: " + e.Message));
                 }
                 return false;
             }
@@ -2000,8 +1973,7 @@ namespace JALBENO.Connector
                     return "Callback client not set";
                 }
                 object[] args = new object[] { docFullName };
-                string resultLog = (string)this.oCallbacks.GetType().InvokeMember("cleanPreProcessForReviewer", System.Reflection.BindingFlags.InvokeMethod, null, this.oCallbacks, args);
-                return resultLog;
+                return (string)this.oCallbacks.GetType().InvokeMember("cleanPreProcessForReviewer", System.Reflection.BindingFlags.InvokeMethod, null, this.oCallbacks, args);
             }
         }
 
@@ -2062,12 +2034,12 @@ namespace JALBENO.Connector
                     resultLog = (string)classType.InvokeMember("log", System.Reflection.BindingFlags.GetProperty, null, returned, null);
                     object errors = classType.InvokeMember("errors", System.Reflection.BindingFlags.GetProperty, null, returned, null);
                     List<string> errorsList = new List<string>();
-                    Type errList = errors.GetType();
-                    string errItem = (string)errList.InvokeMember("pop", System.Reflection.BindingFlags.InvokeMethod, null, errors, null);
+                    Type errorsClassType = errors.GetType();
+                    string errItem = (string)errorsClassType.InvokeMember("pop", System.Reflection.BindingFlags.InvokeMethod, null, errors, null);
                     while (!string.IsNullOrEmpty(errItem))
                     {
                         errorsList.Add(errItem);
-                        errItem = (string)errList.InvokeMember("pop", System.Reflection.BindingFlags.InvokeMethod, null, errors, null);
+                        errItem = (string)errorsClassType.InvokeMember("pop", System.Reflection.BindingFlags.InvokeMethod, null, errors, null);
                     }
                     errorIdArray = errorsList.ToArray();
                     return resultLog;
@@ -2090,8 +2062,7 @@ namespace JALBENO.Connector
                     return null;
                 }
                 object[] args = new object[] { crInstanceId, crResourceId, referenceValue };
-                string resultPath = (string)this.oCallbacks.GetType().InvokeMember("convertCMSRefValueToFilePath", System.Reflection.BindingFlags.InvokeMethod, null, this.oCallbacks, args);
-                return resultPath;
+                return (string)this.oCallbacks.GetType().InvokeMember("convertCMSRefValueToFilePath", System.Reflection.BindingFlags.InvokeMethod, null, this.oCallbacks, args);
             }
         }
 
@@ -2105,8 +2076,7 @@ namespace JALBENO.Connector
                     return null;
                 }
                 object[] args = new object[] { crInstanceId, crResourceId };
-                string adapterName = (string)this.oCallbacks.GetType().InvokeMember("getAdapterName", System.Reflection.BindingFlags.InvokeMethod, null, this.oCallbacks, args);
-                return adapterName;
+                return (string)this.oCallbacks.GetType().InvokeMember("getAdapterName", System.Reflection.BindingFlags.InvokeMethod, null, this.oCallbacks, args);
             }
         }
         #endregion

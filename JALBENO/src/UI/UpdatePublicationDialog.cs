@@ -44,13 +44,14 @@ namespace JALBENO.UI {
 
             // Update checkout mode
             if ( prj.FromCMS ) {
-                // Only modes 1 and 2 preselect a radio button. Any other value leaves both
-                // unchecked, and CheckoutMode keeps that value until the user picks one.
+                // Only AllAvailableTopics and CheckedOutTopics preselect a radio button. Any other
+                // value leaves both unchecked, and CheckoutMode keeps that value until the user
+                // picks one.
                 switch ( prj.CheckoutMode ) {
-                case 1:
+                case (int)Project.SendForReviewMode.AllAvailableTopics:
                     this.radioButtonCheckoutAllAvailable.Checked = true;
                     break;
-                case 2:
+                case (int)Project.SendForReviewMode.CheckedOutTopics:
                     this.radioButtonCheckoutAlreadyLocked.Checked = true;
                     break;
                 }
@@ -115,9 +116,9 @@ namespace JALBENO.UI {
                 RadioButton rb = sender as RadioButton;
                 if ( rb.Checked ) {
                     // The mode is written only when this button becomes checked. The other
-                    // button's handler sets mode 2, so the mode always matches whichever button is
-                    // on.
-                    CurrentProject.CheckoutMode = 1;
+                    // button's handler sets CheckedOutTopics, so the mode always matches whichever
+                    // button is on.
+                    CurrentProject.CheckoutMode = (int)Project.SendForReviewMode.AllAvailableTopics;
                 }
             }
         }
@@ -129,7 +130,7 @@ namespace JALBENO.UI {
             if ( sender is RadioButton ) {
                 RadioButton rb = sender as RadioButton;
                 if ( rb.Checked ) {
-                    CurrentProject.CheckoutMode = 2;
+                    CurrentProject.CheckoutMode = (int)Project.SendForReviewMode.CheckedOutTopics;
                 }
             }
         }
