@@ -357,7 +357,7 @@ namespace JALBENO.UI
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Add Document to Existing Project";
-            this.Load += new System.EventHandler(this.ProjectChooser_Load);
+            this.Load += new System.EventHandler(this.AddToProjectDialog_Load);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridViewProjects)).EndInit();
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
@@ -498,8 +498,8 @@ namespace JALBENO.UI
                 // Name, Type, Cycle, State, Origin, CanOpen, ProjectObject, Action.
                 SelectedProject = (Project)row.Cells[7].Value;
                 // Cells[8] is the hidden "Action" column bound to "Related" ("yes" or "no").
-                string type = (string)row.Cells[8].Value;
-                bool related = type.Equals("yes", StringComparison.CurrentCultureIgnoreCase);
+                string relatedText = (string)row.Cells[8].Value;
+                bool related = relatedText.Equals("yes", StringComparison.CurrentCultureIgnoreCase);
                 // The wait cursor is not restored here; on success the dialog closes, otherwise it
                 // stays until the cursor is reset elsewhere.
                 this.Cursor = Cursors.WaitCursor;
@@ -517,7 +517,7 @@ namespace JALBENO.UI
             }
         }
 
-        private void ProjectChooser_Load(object sender, EventArgs e)
+        private void AddToProjectDialog_Load(object sender, EventArgs e)
         {
             SelectedProject = null;
             // Called once at load to set the Add button and checkbox for whatever row the grid

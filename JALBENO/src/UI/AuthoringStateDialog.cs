@@ -496,7 +496,7 @@ namespace JALBENO.UI
                     // If this is not an index map then disable the first radio button
                     // Move to the second checkout option
                     radioButtonCheckout1.Enabled = false;
-                    if (prj.CheckoutMode == 0)
+                    if (prj.CheckoutMode == (int)Project.SendForReviewMode.CompletePublication)
                     {
                         prj.CheckoutMode++;
                     }
@@ -506,10 +506,10 @@ namespace JALBENO.UI
                 // me".
                 switch (Project.CheckoutMode)
                 {
-                    case 0:
+                    case (int)Project.SendForReviewMode.CompletePublication:
                         radioButtonCheckout1.Checked = true;
                         break;
-                    case 1:
+                    case (int)Project.SendForReviewMode.AllAvailableTopics:
                         this.radioButtonCheckout2.Checked = true;
                         break;
                     default:
@@ -521,7 +521,7 @@ namespace JALBENO.UI
             {
                 // Local projects always use mode 0, and all three checkout options are disabled
                 // because locking only applies to documents from a CMS.
-                prj.CheckoutMode = 0;
+                prj.CheckoutMode = (int)Project.SendForReviewMode.CompletePublication;
                 // This branch only runs when FromCMS is false, so the first button is always
                 // disabled here.
                 if (prj.FromCMS)
@@ -677,7 +677,7 @@ namespace JALBENO.UI
                 RadioButton rb = sender as RadioButton;
                 if (rb.Checked)
                 {
-                    Project.CheckoutMode = 0;
+                    Project.CheckoutMode = (int)Project.SendForReviewMode.CompletePublication;
                 }
             }
         }
@@ -694,7 +694,7 @@ namespace JALBENO.UI
                 RadioButton rb = sender as RadioButton;
                 if (rb.Checked)
                 {
-                    Project.CheckoutMode = 1;
+                    Project.CheckoutMode = (int)Project.SendForReviewMode.AllAvailableTopics;
                 }
             }
         }
@@ -711,7 +711,7 @@ namespace JALBENO.UI
                 RadioButton rb = sender as RadioButton;
                 if (rb.Checked)
                 {
-                    Project.CheckoutMode = 2;
+                    Project.CheckoutMode = (int)Project.SendForReviewMode.CheckedOutTopics;
                 }
             }
         }

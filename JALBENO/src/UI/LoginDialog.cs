@@ -171,7 +171,7 @@ namespace JALBENO.UI
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Reviewer Login";
-            this.Load += new System.EventHandler(this.LoginForm_Load);
+            this.Load += new System.EventHandler(this.LoginDialog_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -179,7 +179,7 @@ namespace JALBENO.UI
 
         // Events
 
-        private void LoginForm_FormClosing(object sender, FormClosingEventArgs e)
+        private void LoginDialog_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (!DialogResult.Equals(DialogResult.OK))
             {
@@ -188,7 +188,7 @@ namespace JALBENO.UI
         }
 
 
-        private void LoginForm_Load(object sender, EventArgs e)
+        private void LoginDialog_Load(object sender, EventArgs e)
         {
             if (!String.IsNullOrEmpty(textBoxUserName.Text))
             {

@@ -106,13 +106,13 @@ namespace JALBENO.UI
             CheckoutMode = App.Settings.Project.CMS.DefaultCheckoutMode.intValue;
 			switch (CheckoutMode)
 			{
-				case 0 : 
+				case (int)Project.SendForReviewMode.CompletePublication:
 					radioButtonCompletePublication.Checked = true;
 					break;
-				case 1 : 
+				case (int)Project.SendForReviewMode.AllAvailableTopics:
 					radioButtonAllAvailableTopics.Checked = true;
 					break;
-				case 2 : 
+				case (int)Project.SendForReviewMode.CheckedOutTopics:
 					radioButtonTopicsLockedByMe.Checked = true;
 					break;
 			}
@@ -298,17 +298,17 @@ namespace JALBENO.UI
 		/// </summary>
 		private void radioButtonCompletePublication_CheckedChanged(object sender, System.EventArgs e)
 		{
-			CheckoutMode = 0;
+			CheckoutMode = (int)Project.SendForReviewMode.CompletePublication;
 		}
 
 		private void radioButtonAllAvailableTopics_CheckedChanged(object sender, System.EventArgs e)
 		{
-			CheckoutMode = 1;
+			CheckoutMode = (int)Project.SendForReviewMode.AllAvailableTopics;
 		}
 
 		private void radioButtonTopicsLockedByMe_CheckedChanged(object sender, System.EventArgs e)
 		{
-			CheckoutMode = 2;
+			CheckoutMode = (int)Project.SendForReviewMode.CheckedOutTopics;
 		}
 
         /// <summary>

@@ -434,7 +434,7 @@ namespace JALBENO.UI
 				// Cells[0] is cast to the disable-button cell type; if the End column's position
 				// changes, this cast fails.
 				DataGridViewDisableButtonCell cell = (DataGridViewDisableButtonCell)(row.Cells[0]);
-				cell.Enabled = (bool)(dataGridViewProjects.Rows[(row.Index)].Cells[7].Value);
+				cell.Enabled = (bool)row.Cells[7].Value;
 			}
 
 			// Called with nulls to set the Open button's state for the first current row; the
